@@ -40,7 +40,7 @@ namespace JVExceptions
             JVSkip = 11,
             JVCancel = 12,
             JVClose = 13,
-            JVFileDelete = 14
+            JVFiledelete = 14
         }
 
         /// <summary>
@@ -295,7 +295,7 @@ namespace JVExceptions
 				// JVClose has no error codes here, so every return value passes through.
 				case EnumerationMethodType.JVClose:
 					break;
-				case EnumerationMethodType.JVFileDelete:
+				case EnumerationMethodType.JVFiledelete:
                     switch (returnCode)
                     {
                         // For JVFileDelete, only "not initialised" (-201) and "file not found"

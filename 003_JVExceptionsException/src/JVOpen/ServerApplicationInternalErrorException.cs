@@ -1,0 +1,23 @@
+using System;
+
+namespace JVExceptions.Exception.JVOpen
+{
+    /// <summary>
+    /// -431 : サーバーエラー（サーバーアプリケーション内部エラー）
+    /// 
+    /// サーバーの内部でエラーが発生しました。
+    /// </summary>
+    public class ServerApplicationInternalErrorException : JVOpenExceptionsClass
+    {
+        public const int returnCode = -431;
+		public const string MESSAGE = "-431 : サーバーエラー（サーバーアプリケーション内部エラー）" + "\r\n\r\nサーバーの内部でエラーが発生しました。";
+
+        public ServerApplicationInternalErrorException() : base(MESSAGE)
+        {
+        }
+
+        public ServerApplicationInternalErrorException(String message) : base(message)
+        {
+        }
+    }
+}

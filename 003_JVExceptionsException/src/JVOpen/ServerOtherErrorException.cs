@@ -1,0 +1,23 @@
+using System;
+
+namespace JVExceptions.Exception.JVOpen
+{
+    /// <summary>
+    /// -413 : サーバーエラー（HTTPステータス200,403,404以外）
+    /// 
+    /// サーバーでその他のエラーが発生しました。
+    /// </summary>
+    public class ServerOtherErrorException : JVOpenExceptionsClass
+    {
+        public const int returnCode = -413;
+		public const string MESSAGE = "-413 : サーバーエラー（HTTPステータス200,403,404以外）" + "\r\n\r\nサーバーでその他のエラーが発生しました。";
+
+        public ServerOtherErrorException() : base(MESSAGE)
+        {
+        }
+
+        public ServerOtherErrorException(String message) : base(message)
+        {
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+
+namespace JVExceptions.Exception.JVRTOpen
+{
+    /// <summary>
+    /// -504 : サーバーメンテナンス中
+    /// 
+    /// サーバーがメンテナンス中です。しばらく待ってからやりなおしてください。
+    /// </summary>
+    public class ServerMaintainingException : JVRTOpenExceptionsClass
+    {
+        public const int returnCode = -504;
+		public const string MESSAGE = "-504 : サーバーメンテナンス中" + "\r\n\r\nサーバーがメンテナンス中です。しばらく待ってからやりなおしてください。";
+
+        public ServerMaintainingException() : base(MESSAGE)
+        {
+        }
+
+        public ServerMaintainingException(String message) : base(message)
+        {
+        }
+    }
+}
