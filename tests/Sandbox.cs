@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Text;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -14,14 +15,34 @@ namespace Tests
     {
         public static readonly string Root = Path.Combine(Path.GetTempPath(), "caldavio-tests-" + Guid.NewGuid().ToString("N"));
 
+        /// <summary>The folder the JV-Link stand-in serves its files from.</summary>
+        public static readonly string JVData = Path.Combine(Root, "jvdata");
+
         static Sandbox()
         {
-            Directory.CreateDirectory(Root);
+            Directory.CreateDirectory(JVData);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Root);
+            Environment.SetEnvironmentVariable("JVLINK_DATA_PATH", JVData);
         }
 
         public static void Use()
         {
+        }
+
+        /// <summary>
+        /// Empties the JV-Link folder and writes the given files into it, one Shift-JIS record a line.
+        /// </summary>
+        public static void ServeJVData(params string[][] files)
+        {
+            foreach (string path in Directory.GetFiles(JVData))
+            {
+                File.Delete(path);
+            }
+            foreach (string[] file in files)
+            {
+                File.WriteAllText(Path.Combine(JVData, file[0]),
+                    string.Join("\r\n", file, 1, file.Length - 1), Encoding.GetEncoding("Shift-JIS"));
+            }
         }
     }
 }
