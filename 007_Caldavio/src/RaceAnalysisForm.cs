@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using JVLinkOperation;
 using Caldavio.Code;
+using DictionaryComparer = Caldavio.Code.DictionaryComparer;
 using Caldavio.Code.NumberCombination;
 using Caldavio.Code.Odds;
 using Caldavio.EventArg;

@@ -200,7 +200,7 @@ namespace Caldavio.Bet
             /// <summary>
             /// 基本クラス
             /// </summary>
-            public class BetExceptions : Caldavio.Exception.ExceptionClass
+            public class BetExceptions : JVExceptions.Exception.ExceptionClass
             {
                 public BetExceptions()
                     : base()

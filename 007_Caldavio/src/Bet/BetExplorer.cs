@@ -1,4 +1,6 @@
 using JVLinkOperation;
+using NumberCombination = JVLinkOperation.NumberCombination;
+using AnalysisResultOutputOperation.XML;
 using Caldavio.Bet;
 using Caldavio.Setting;
 using Ldl.Version;
@@ -599,7 +601,7 @@ namespace Caldavio.Bet
                 // goes straight to the amount and the Set button. The cast must match the type:
                 // NumberCombination2 for the first three and NumberCombination3 for 三連複, otherwise
                 // InvalidCastException.
-                if (ticketType.TicketTypeEnumeration == TicketTypeContainer.EnumerationTicketType.枠連)
+                if (ticketType.TicketTypeEnumeration == TicketTypeContainer.EnumerationTicketType.BracketQuinella)
                 {
                     NumberCombination.NumberCombination2 numberCombination = (NumberCombination.NumberCombination2)betTicket.NumberCombination;
                     // 枠連 uses element ids 'frameNo' plus the frame number, e.g. frame 3 gives
@@ -680,7 +682,7 @@ namespace Caldavio.Bet
                     }
                 }
 
-                if (ticketType.TicketTypeEnumeration == TicketTypeContainer.EnumerationTicketType.馬連)
+                if (ticketType.TicketTypeEnumeration == TicketTypeContainer.EnumerationTicketType.Quinella)
                 {
                     NumberCombination.NumberCombination2 numberCombination = (NumberCombination.NumberCombination2)betTicket.NumberCombination;
                     // 馬連 uses the 'no' plus horse number ids, the same ones 三連複 uses below.
@@ -725,7 +727,7 @@ namespace Caldavio.Bet
                     }
                 }
 
-                if (ticketType.TicketTypeEnumeration == TicketTypeContainer.EnumerationTicketType.馬単)
+                if (ticketType.TicketTypeEnumeration == TicketTypeContainer.EnumerationTicketType.Exacta)
                 {
                     NumberCombination.NumberCombination2 numberCombination = (NumberCombination.NumberCombination2)betTicket.NumberCombination;
                     // 馬単 is ordered: FirstNumber goes to the 'horse1_no' row and LastNumber to the
@@ -771,7 +773,7 @@ namespace Caldavio.Bet
                     }
                 }
 
-                if (ticketType.TicketTypeEnumeration == TicketTypeContainer.EnumerationTicketType.三連複)
+                if (ticketType.TicketTypeEnumeration == TicketTypeContainer.EnumerationTicketType.Trio)
                 {
                     NumberCombination.NumberCombination3 numberCombination = (NumberCombination.NumberCombination3)betTicket.NumberCombination;
                     string scriptFirstNumber = $@"

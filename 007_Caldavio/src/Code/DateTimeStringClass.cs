@@ -1,5 +1,5 @@
 using System;
-using Kamui.Exception;
+using JVExceptions.Exception;
 
 namespace Caldavio.Code
 {

@@ -1,4 +1,4 @@
-using Kamui.Exception;
+using JVExceptions.Exception;
 
 namespace Caldavio.Code
 {

@@ -11,7 +11,7 @@ namespace Caldavio.Code
 	{
 		public class Exceptions
 		{
-			public class TrackExceptions : Caldavio.Exception.ExceptionClass
+			public class TrackExceptions : JVExceptions.Exception.ExceptionClass
 			{
 				public TrackExceptions()
 				{

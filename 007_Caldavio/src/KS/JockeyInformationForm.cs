@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using System.Drawing;
 
-using Ldl.System.Windows.Forms;
 using Caldavio.Code;
 
 namespace Caldavio.KS

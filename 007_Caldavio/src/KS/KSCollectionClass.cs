@@ -5,7 +5,7 @@ using System.Collections;
 
 using Ldl;
 using Ldl.Path;
-using Kamui.Exception;
+using JVExceptions.Exception;
 using Caldavio.Code;
 
 namespace Caldavio.KS
@@ -229,7 +229,7 @@ namespace Caldavio.KS
 			/// <summary>
 			/// KSコレクション例外の基底クラス
 			/// </summary>
-			public class KSCollectionExceptions : Caldavio.Exception.ExceptionClass
+			public class KSCollectionExceptions : JVExceptions.Exception.ExceptionClass
 			{
 				public KSCollectionExceptions(){}
 				public KSCollectionExceptions(string message) : base(message){}

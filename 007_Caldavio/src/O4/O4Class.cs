@@ -4,8 +4,8 @@ using System.Collections;
 using System.Text;
 using System.IO;
 
-using Kamui.Extract;
-using Kamui.Exception;
+using ExtractClass = JVLinkOperation.Extract.ExtractOperation;
+using JVExceptions.Exception;
 using Ldl.Path;
 
 using JVLinkOperation;
@@ -303,7 +303,7 @@ namespace Caldavio.O4
         /// <summary> 指定したレースキーの発売日時をSavedフォルダから取得する。 </summary>
         /// <param name="raceKey">取得に使用するレースキー</param>
         /// <returns>レースキーに該当したSavedフォルダの発売日時をListで返却する。古い順にソートする。</returns>
-        public static List<DateTime> GetSavedReleaseDateTimes(RaceKeyClass raceKey)
+        public static List<DateTime> GetSavedReleaseDateTimes(RaceKeyContainer raceKey)
         {
             // The saved sale times are found from this race's O4 file path.
             string filePath = GetFilePath(raceKey.RaceDate, raceKey.RaceLocation, raceKey.RaceNumber);

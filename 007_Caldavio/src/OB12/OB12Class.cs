@@ -2,9 +2,9 @@ using System;
 using System.IO;
 using Caldavio.Code;
 
-using Kamui.HR;
+using Caldavio.HR;
 using Caldavio.RA;
-using Kamui.SE;
+using Caldavio.SE;
 using JVLinkOperation;
 
 namespace Caldavio.OB12
@@ -19,7 +19,7 @@ namespace Caldavio.OB12
 
         public class Exceptions
         {
-            public class OB12Exceptions : Caldavio.Exception.ExceptionClass
+            public class OB12Exceptions : JVExceptions.Exception.ExceptionClass
             {
                 public OB12Exceptions()
                 {
@@ -219,7 +219,7 @@ namespace Caldavio.OB12
                                 // kept only if it matches the race date. All matching HR records
                                 // are added, while each matching RA or SE record replaces the one
                                 // before it.
-                                string releaseDate = Caldavio.Extract.ExtractClass.Extract(stBuff, 12, 8);
+                                string releaseDate = JVLinkOperation.Extract.ExtractOperation.Extract(stBuff, 12, 8);
                                 if (this.raceDate.ToString("yyyyMMdd") == releaseDate)
                                 {
                                     HRClass hr = new HRClass(stBuff);
@@ -228,7 +228,7 @@ namespace Caldavio.OB12
                             }
                             else if (stBuff.StartsWith(Code.RecordTypeIdClass.EnumerationRecordTypeId.RA.ToString()) == true)
                             {
-                                string releaseDate = Caldavio.Extract.ExtractClass.Extract(stBuff, 12, 8);
+                                string releaseDate = JVLinkOperation.Extract.ExtractOperation.Extract(stBuff, 12, 8);
                                 if (this.raceDate.ToString("yyyyMMdd") == releaseDate)
                                 {
                                     this.ra = new RA.RAClass(stBuff);
@@ -236,7 +236,7 @@ namespace Caldavio.OB12
                             }
                             else if (stBuff.StartsWith(Code.RecordTypeIdClass.EnumerationRecordTypeId.SE.ToString()) == true)
                             {
-                                string releaseDate = Caldavio.Extract.ExtractClass.Extract(stBuff, 12, 8);
+                                string releaseDate = JVLinkOperation.Extract.ExtractOperation.Extract(stBuff, 12, 8);
                                 if (this.raceDate.ToString("yyyyMMdd") == releaseDate)
                                 {
                                     this.se = new SE.SEClass(stBuff);

@@ -1,9 +1,9 @@
 using System;
 using System.IO;
 
-using Kamui.Extract;
-using Kamui.O1;
-using Kamui.O2;
+using ExtractClass = JVLinkOperation.Extract.ExtractOperation;
+using Caldavio.O1;
+using Caldavio.O2;
 using Caldavio.O4;
 using Caldavio.O5;
 
@@ -21,7 +21,7 @@ namespace Caldavio.OB30
 
 		public class Exceptions
 		{
-			public class OB30Exceptions : Caldavio.Exception.ExceptionClass
+			public class OB30Exceptions : JVExceptions.Exception.ExceptionClass
 			{
 				public OB30Exceptions()
 				{

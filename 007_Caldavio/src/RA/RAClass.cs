@@ -1,9 +1,9 @@
 using System;
 using System.Text;
-using Caldavio.Extract;
+using ExtractClass = JVLinkOperation.Extract.ExtractOperation;
 using Caldavio.Code;
 using JVLinkOperation;
-using Caldavio.Exception;
+using JVExceptions.Exception;
 
 namespace Caldavio.RA
 {

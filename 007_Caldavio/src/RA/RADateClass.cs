@@ -258,7 +258,7 @@ namespace Caldavio.RA
         //Exception
         public class Exceptions
         {
-            public class RADateCollectionExceptions : Caldavio.Exception.ExceptionClass
+            public class RADateCollectionExceptions : JVExceptions.Exception.ExceptionClass
             {
                 public RADateCollectionExceptions()
                 {

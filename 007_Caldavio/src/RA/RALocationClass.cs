@@ -1,8 +1,8 @@
 using System;
 using JVLinkOperation;
 using Caldavio.Code;
-using Caldavio.Exception;
-using Caldavio.Extract;
+using JVExceptions.Exception;
+using ExtractClass = JVLinkOperation.Extract.ExtractOperation;
 
 namespace Caldavio.RA
 {

@@ -1,9 +1,9 @@
 using System;
 using System.IO;
 using System.Threading;
-using Caldavio.Extract;
+using ExtractClass = JVLinkOperation.Extract.ExtractOperation;
 using Caldavio.Code;
-using Caldavio.Exception;
+using JVExceptions.Exception;
 namespace Caldavio.RACE
 {
     /// <summary>

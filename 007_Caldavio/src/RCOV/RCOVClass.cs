@@ -332,7 +332,7 @@ namespace Caldavio.RCOV
         //Exception
         public class Exceptions
         {
-            public class RCOVExceptions : Caldavio.Exception.ExceptionClass
+            public class RCOVExceptions : JVExceptions.Exception.ExceptionClass
             {
                 public RCOVExceptions()
                 {

@@ -5,18 +5,10 @@ using System.Threading;
 using Ldl.ServerCertification.License;
 using Ldl.com.kamui_srv.www;
 using Ldl.ServerCertification;
-using Kamui.License;
 using Ldl.Path;
-using Kamui.O2;
-using Kamui.O1;
-using Kamui.Win;
 using Caldavio.KS;
 using Caldavio.O4;
 using Caldavio.O5;
-using Kamui.HR;
-using Kamui.Race;
-using Kamui.JVDataSet;
-using Kamui.Engine;
 using System.IO;
 
 namespace Caldavio.Run

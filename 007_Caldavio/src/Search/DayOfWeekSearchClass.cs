@@ -78,7 +78,7 @@ namespace Caldavio.Search
             /// <summary>
             /// DayOfWeekSearchClassの例外クラス
             /// </summary>
-            public class DayOfWeekSearchExceptions : Exception.ExceptionClass
+            public class DayOfWeekSearchExceptions : JVExceptions.Exception.ExceptionClass
             {
                 public DayOfWeekSearchExceptions() { }
                 public DayOfWeekSearchExceptions(string message) : base(message) { }

@@ -227,7 +227,7 @@ namespace Caldavio.Code.NumberCombination
 
         public class Exceptions
         {
-            public class NumberCombinationExceptions : Caldavio.Exception.ExceptionClass
+            public class NumberCombinationExceptions : JVExceptions.Exception.ExceptionClass
             {
                 public NumberCombinationExceptions()
                     : base()

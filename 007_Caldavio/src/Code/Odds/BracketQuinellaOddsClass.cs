@@ -1,8 +1,7 @@
 using System;
-using Caldavio.Extract;
+using ExtractClass = JVLinkOperation.Extract.ExtractOperation;
 using Caldavio.Code.Odds;
 using Caldavio.Code.NumberCombination;
-using Caldavio.Code.NumberCombination.Exceptions;
 
 namespace Caldavio.Code.Odds
 {
@@ -15,7 +14,7 @@ namespace Caldavio.Code.Odds
 		public class Exceptions
 		{
 
-			public class BracketQuinellaOddsExceptions : Caldavio.Exception.ExceptionClass
+			public class BracketQuinellaOddsExceptions : JVExceptions.Exception.ExceptionClass
 			{
 				public BracketQuinellaOddsExceptions() : base() {}
 				public BracketQuinellaOddsExceptions(string message) : base(message) {}

@@ -1,8 +1,7 @@
 using System;
-using Caldavio.Extract;
+using ExtractClass = JVLinkOperation.Extract.ExtractOperation;
 using Caldavio.Code.Odds;
 using Caldavio.Code.NumberCombination;
-using Caldavio.Code.NumberCombination.Exceptions;
 
 namespace Caldavio.Code.Odds
 {
@@ -13,7 +12,7 @@ namespace Caldavio.Code.Odds
 	{
 		public class Exceptions
 		{
-			public class ExactaOddsExceptions : Caldavio.Exception.ExceptionClass
+			public class ExactaOddsExceptions : JVExceptions.Exception.ExceptionClass
 			{
 				public ExactaOddsExceptions() : base() {}
 				public ExactaOddsExceptions(string message) : base(message) {}

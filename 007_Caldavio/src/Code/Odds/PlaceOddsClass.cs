@@ -1,6 +1,6 @@
 using System;
 using Caldavio.Code.Odds;
-using Caldavio.Extract;
+using ExtractClass = JVLinkOperation.Extract.ExtractOperation;
 
 namespace Caldavio.Code.Odds
 {
@@ -11,7 +11,7 @@ namespace Caldavio.Code.Odds
 	{
 		public class Exceptions
 		{
-			public class PlaceOddsExceptions : Caldavio.Exception.ExceptionClass
+			public class PlaceOddsExceptions : JVExceptions.Exception.ExceptionClass
 			{
 				public PlaceOddsExceptions() : base() {}
 				public PlaceOddsExceptions(string message) : base(message) {}

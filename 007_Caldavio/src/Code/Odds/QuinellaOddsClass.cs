@@ -1,8 +1,7 @@
 using System;
-using Caldavio.Extract;
+using ExtractClass = JVLinkOperation.Extract.ExtractOperation;
 using Caldavio.Code.Odds;
 using Caldavio.Code.NumberCombination;
-using Caldavio.Code.NumberCombination.Exceptions;
 
 namespace Caldavio.Code.Odds
 {
@@ -13,7 +12,7 @@ namespace Caldavio.Code.Odds
 	{
 		public class Exceptions
 		{
-			public class QuinellaOddsExceptions : Caldavio.Exception.ExceptionClass
+			public class QuinellaOddsExceptions : JVExceptions.Exception.ExceptionClass
 			{
 				public QuinellaOddsExceptions() : base() {}
 				public QuinellaOddsExceptions(string message) : base(message) {}

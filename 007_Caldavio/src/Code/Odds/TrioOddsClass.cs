@@ -76,7 +76,7 @@ namespace Caldavio.Code.Odds
             var numberCombination = new NumberCombination3Class();
             // Extract works on Shift-JIS bytes, so positions count bytes from 1, not characters.
             var byteData = Encoding.GetEncoding("Shift-JIS").GetBytes(data);
-            var extract = new Extract.ExtractClass(byteData);
+            var extract = new JVLinkOperation.Extract.ExtractOperation(byteData);
             try
             {
                 // The three horse numbers sit at bytes 1-2, 3-4 and 5-6, e.g. "010203" gives 1, 2,
@@ -127,7 +127,7 @@ namespace Caldavio.Code.Odds
 
         public class Exceptions
         {
-            public class TrioOddsExceptions : Caldavio.Exception.ExceptionClass
+            public class TrioOddsExceptions : JVExceptions.Exception.ExceptionClass
             {
                 public TrioOddsExceptions()
                     : base()

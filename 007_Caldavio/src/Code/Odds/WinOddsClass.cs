@@ -75,7 +75,7 @@ namespace Caldavio.Code.Odds
             var horseNumber = 0;
             // Positions passed to Extract are 1-based byte offsets in the Shift-JIS bytes.
             var byteData = Encoding.GetEncoding("Shift-JIS").GetBytes(data);
-            var extract = new Extract.ExtractClass(byteData);
+            var extract = new JVLinkOperation.Extract.ExtractOperation(byteData);
             try
             {
                 horseNumber = Convert.ToInt32(extract.Extract(1, 2));
@@ -120,7 +120,7 @@ namespace Caldavio.Code.Odds
 
         public class Exceptions
         {
-            public class WinOddsExceptions : Caldavio.Exception.ExceptionClass
+            public class WinOddsExceptions : JVExceptions.Exception.ExceptionClass
             {
                 public WinOddsExceptions()
                     : base()

@@ -12,7 +12,7 @@ namespace Caldavio.Code.Refunds
 	{
 		public class Exceptions
 		{
-			public class BracketQuinellaRefundExceptions : Caldavio.Exception.ExceptionClass
+			public class BracketQuinellaRefundExceptions : JVExceptions.Exception.ExceptionClass
 			{
 				public BracketQuinellaRefundExceptions()
 				{
@@ -80,7 +80,7 @@ namespace Caldavio.Code.Refunds
 			int popularRanking = 0;
 
 			byte[] bytes = Encoding.GetEncoding("Shift-JIS").GetBytes(data);
-			Caldavio.Extract.ExtractClass extractClass = new Caldavio.Extract.ExtractClass(bytes);
+			JVLinkOperation.Extract.ExtractOperation extractClass = new JVLinkOperation.Extract.ExtractOperation(bytes);
 
 			try
 			{

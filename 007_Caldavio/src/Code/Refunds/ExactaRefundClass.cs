@@ -12,7 +12,7 @@ namespace Caldavio.Code.Refunds
 	{
 		public class Exceptions
 		{
-			public class ExactaRefundExceptions : Caldavio.Exception.ExceptionClass
+			public class ExactaRefundExceptions : JVExceptions.Exception.ExceptionClass
 			{
 				public ExactaRefundExceptions()
 				{
@@ -80,7 +80,7 @@ namespace Caldavio.Code.Refunds
 			int popularRanking = 0;
 
 			byte[] bytes = Encoding.GetEncoding("Shift-JIS").GetBytes(data);
-			Caldavio.Extract.ExtractClass extractClass = new Caldavio.Extract.ExtractClass(bytes);
+			JVLinkOperation.Extract.ExtractOperation extractClass = new JVLinkOperation.Extract.ExtractOperation(bytes);
 
 			try
 			{

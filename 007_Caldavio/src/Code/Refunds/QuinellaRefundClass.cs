@@ -13,7 +13,7 @@ namespace Caldavio.Code.Refunds
 		public class Exceptions
 		{
 			
-			public class QuinellaRefundExceptions : Caldavio.Exception.ExceptionClass
+			public class QuinellaRefundExceptions : JVExceptions.Exception.ExceptionClass
 			{
 				public QuinellaRefundExceptions()
 				{
@@ -81,7 +81,7 @@ namespace Caldavio.Code.Refunds
 			int popularRanking = 0;
 
 			byte[] bytes = Encoding.GetEncoding("Shift-JIS").GetBytes(data);
-			Caldavio.Extract.ExtractClass extractClass = new Caldavio.Extract.ExtractClass(bytes);
+			JVLinkOperation.Extract.ExtractOperation extractClass = new JVLinkOperation.Extract.ExtractOperation(bytes);
 
 			try
 			{

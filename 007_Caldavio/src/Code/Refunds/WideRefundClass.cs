@@ -1,7 +1,6 @@
 using System;
-using Caldavio.Extract;
+using ExtractClass = JVLinkOperation.Extract.ExtractOperation;
 using Caldavio.Code.NumberCombination;
-using Caldavio.Code.NumberCombination.Exceptions;
 
 namespace Caldavio.Code.Refunds
 {
@@ -12,7 +11,7 @@ namespace Caldavio.Code.Refunds
 	{
 		public class Exceptions
 		{
-			public class WideRefundExceptions : Caldavio.Exception.ExceptionClass
+			public class WideRefundExceptions : JVExceptions.Exception.ExceptionClass
 			{
 				public WideRefundExceptions() : base() {}
 				public WideRefundExceptions(string message) : base(message) {}

@@ -1,5 +1,5 @@
 using System;
-using Caldavio.Extract;
+using ExtractClass = JVLinkOperation.Extract.ExtractOperation;
 
 namespace Caldavio.Code.Refunds
 {
@@ -10,7 +10,7 @@ namespace Caldavio.Code.Refunds
 	{
 		public class Exceptions
 		{
-			public class WinRefundExceptions : Caldavio.Exception.ExceptionClass
+			public class WinRefundExceptions : JVExceptions.Exception.ExceptionClass
 			{
 				public WinRefundExceptions() : base() {}
 				public WinRefundExceptions(string message) : base(message) {}
