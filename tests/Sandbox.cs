@@ -23,6 +23,10 @@ namespace Tests
             Directory.CreateDirectory(JVData);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Root);
             Environment.SetEnvironmentVariable("JVLINK_DATA_PATH", JVData);
+            foreach (System.Reflection.FieldInfo folder in typeof(Ldl.Path.PathsClass.Folders).GetFields())
+            {
+                Directory.CreateDirectory((string)folder.GetValue(null));
+            }
         }
 
         public static void Use()
