@@ -1,0 +1,81 @@
+using System;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace Caldavio.Run
+{
+    /// <summary>
+    /// 起動画面です。表示してから数秒で自動的に閉じます。
+    /// </summary>
+    public class StartUpForm : Form
+    {
+        /// <summary>表示する時間（ミリ秒）</summary>
+        public const int DISPLAY_MILLISECONDS = 2000;
+
+        /// <summary>
+        /// Set while no splash is open. Mono's text rendering (libgdiplus and Pango) breaks when two
+        /// threads draw at once, so the main thread's windows wait on it.
+        /// </summary>
+        private static readonly ManualResetEvent closedEvent = new ManualResetEvent(true);
+
+        /// <summary>
+        /// Runs before the base Form constructor, so the main thread sees the splash as open from
+        /// the moment it is being created.
+        /// </summary>
+        private readonly bool opened = closedEvent.Reset();
+
+        private System.Windows.Forms.Timer closeTimer;
+
+        public StartUpForm()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// 起動画面が開いていれば、閉じるまで待ちます。画面を作る前（フィールド初期化子）で呼びます。
+        /// </summary>
+        public static bool WaitUntilClosed()
+        {
+            return closedEvent.WaitOne();
+        }
+
+        private void InitializeComponent()
+        {
+            Label titleL = new Label();
+            titleL.Text = "Caldavio\r\n\r\n起動しています...";
+            titleL.Font = new System.Drawing.Font(titleL.Font.FontFamily, 14);
+            titleL.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            titleL.Dock = DockStyle.Fill;
+            this.closeTimer = new System.Windows.Forms.Timer();
+            this.closeTimer.Interval = DISPLAY_MILLISECONDS;
+            this.closeTimer.Tick += new EventHandler(this.closeTimer_Tick);
+            this.ClientSize = new System.Drawing.Size(360, 160);
+            this.FormBorderStyle = FormBorderStyle.None;
+            this.StartPosition = FormStartPosition.CenterScreen;
+            this.ShowInTaskbar = false;
+            this.Controls.Add(titleL);
+            this.Load += new EventHandler(this.StartUpForm_Load);
+        }
+
+        private void StartUpForm_Load(object sender, EventArgs e)
+        {
+            this.closeTimer.Start();
+        }
+
+        private void closeTimer_Tick(object sender, EventArgs e)
+        {
+            this.closeTimer.Stop();
+            this.Close();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                this.closeTimer.Dispose();
+            }
+            base.Dispose(disposing);
+            closedEvent.Set();
+        }
+    }
+}
