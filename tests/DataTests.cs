@@ -107,6 +107,7 @@ namespace Tests
         {
             string earlier = RaceDate.ToString("MMdd") + "0930", later = RaceDate.ToString("MMdd") + "1030";
             RaceLocationContainer tokyo = new RaceLocationContainer(Location.Tokyo);
+            Sandbox.ClearOdds();
             foreach (string[] file in new[] { OddsFile(earlier, "000180"), OddsFile(later, "000150") })
             {
                 Sandbox.ServeJVData(file);

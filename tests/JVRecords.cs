@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 
@@ -65,6 +66,66 @@ namespace Tests
         }
 
         /// <summary>
+        /// The O1, O2, O4 and O5 records of a race of the given number of horses at Tokyo 11R: horse h
+        /// wins at 1.5 + 1.5 h times the scale, the other odds grow with the horses' win odds, and
+        /// every ranking follows the odds.
+        /// </summary>
+        public static string[] RaceOdds(DateTime raceDate, int horses, string release, double scale)
+        {
+            Func<int, double> win = h => Math.Round((1.5 + 1.5 * h) * scale, 1);
+            List<object[]> quinella = new List<object[]>(), exacta = new List<object[]>(), trio = new List<object[]>(), bracket = new List<object[]>();
+            object[] o1 = new object[horses * 4];
+            for (int h = 1; h <= horses; h++)
+            {
+                o1[4 * h - 4] = h - 1;
+                o1[4 * h - 3] = h.ToString("00") + Tenths(win(h), 4) + h.ToString("00");
+                o1[4 * h - 2] = h - 1;
+                o1[4 * h - 1] = h.ToString("00") + Tenths(win(h) / 3, 4) + Tenths(win(h) / 2, 4) + h.ToString("00");
+                for (int j = h + 1; j <= horses; j++)
+                {
+                    quinella.Add(new object[] { h.ToString("00") + j.ToString("00"), win(h) * win(j) * 0.7 });
+                    exacta.Add(new object[] { h.ToString("00") + j.ToString("00"), win(h) * win(j) * 1.3 });
+                    exacta.Add(new object[] { j.ToString("00") + h.ToString("00"), win(h) * win(j) * 1.6 });
+                    for (int k = j + 1; k <= horses; k++)
+                    {
+                        trio.Add(new object[] { h.ToString("00") + j.ToString("00") + k.ToString("00"), win(h) * win(j) * win(k) * 0.5 });
+                    }
+                }
+            }
+            for (int a = 1; a <= 8; a++)
+            {
+                for (int b = a; b <= 8; b++)
+                {
+                    bracket.Add(new object[] { a.ToString() + b.ToString(), (a + b) * 2.5 * scale });
+                }
+            }
+            return new[] {
+                Odds("O1", raceDate, 5, 11, release, horses, o1.Concat(Slots(bracket, 5, 2)).ToArray()),
+                Odds("O2", raceDate, 5, 11, release, horses, Slots(quinella, 6, 3)),
+                Odds("O4", raceDate, 5, 11, release, horses, Slots(exacta, 6, 3)),
+                Odds("O5", raceDate, 5, 11, release, horses, Slots(trio, 6, 3)) };
+        }
+
+        private static string Tenths(double odds, int width)
+        {
+            return ((int)Math.Round(odds * 10)).ToString(new string('0', width));
+        }
+
+        /// <summary>Slot entries for combinations and their odds, ranked by odds.</summary>
+        private static object[] Slots(List<object[]> combinations, int oddsWidth, int rankWidth)
+        {
+            List<object[]> ranked = combinations.OrderBy(c => (double)c[1]).ToList();
+            List<object> slots = new List<object>();
+            for (int i = 0; i < combinations.Count; i++)
+            {
+                slots.Add(i);
+                slots.Add((string)combinations[i][0] + Tenths((double)combinations[i][1], oddsWidth)
+                    + (ranked.IndexOf(combinations[i]) + 1).ToString(new string('0', rankWidth)));
+            }
+            return slots.ToArray();
+        }
+
+        /// <summary>
         /// An odds record (O1, O2, O4 or O5) released at "MMddHHmm", its slots blank but for the
         /// given entries: each entry is a slot index and its text.
         /// </summary>
@@ -80,7 +141,7 @@ namespace Tests
                 int slot = (int)entries[i];
                 string text = (string)entries[i + 1];
                 // O1 holds win slots at 44, place slots at 268 and bracket-quinella slots at 604.
-                int position = text.Length == 12 ? 268 + 12 * slot : text.Length == 9 ? 604 + 9 * slot : layout[0] + layout[1] * slot;
+                int position = recordType != "O1" || text.Length == 8 ? layout[0] + layout[1] * slot : text.Length == 12 ? 268 + 12 * slot : 604 + 9 * slot;
                 fields = fields.Concat(new object[] { position, text }).ToArray();
             }
             return Build(layout[2], fields);

@@ -33,6 +33,18 @@ namespace Tests
         {
         }
 
+        /// <summary>Deletes every saved odds snapshot (O1, O2, O4, O5).</summary>
+        public static void ClearOdds()
+        {
+            foreach (string folder in new[] { Ldl.Path.PathsClass.Folders.O1, Ldl.Path.PathsClass.Folders.O2, Ldl.Path.PathsClass.Folders.O4, Ldl.Path.PathsClass.Folders.O5 })
+            {
+                foreach (string path in Directory.GetFiles(folder))
+                {
+                    File.Delete(path);
+                }
+            }
+        }
+
         /// <summary>
         /// Empties the JV-Link folder and writes the given files into it, one Shift-JIS record a line.
         /// </summary>

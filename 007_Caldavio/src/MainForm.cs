@@ -18,7 +18,7 @@ namespace Caldavio
         private readonly bool startUpFormClosed = Caldavio.Run.StartUpForm.WaitUntilClosed();
 
         private MenuStrip menuStrip1;
-        private DateTimePicker raceDateDTP;
+        internal DateTimePicker raceDateDTP;
         private ComboBox raceLocationCB;
         private NumericUpDown raceNumberNUD;
         internal CheckBox derandomizeCB;
@@ -28,6 +28,8 @@ namespace Caldavio
         private ClockControl.ClockControl clockControl1;
 
         private Caldavio.Setting.Settings settings = new Caldavio.Setting.Settings();
+        private RaceDetailsForm raceDetailsForm;
+        private RaceBetForm raceBetForm;
         private string pattern = "";
         private bool doesScratchExist;
 
@@ -59,6 +61,7 @@ namespace Caldavio
 
             ToolStripMenuItem fileMenu = new ToolStripMenuItem("ファイル(&F)");
             fileMenu.DropDownItems.Add("データ取得(&D)...", null, new EventHandler(this.downloadMenu_Click));
+            fileMenu.DropDownItems.Add("レースを開く(&O)", null, new EventHandler(this.openMenu_Click));
             fileMenu.DropDownItems.Add(new ToolStripSeparator());
             fileMenu.DropDownItems.Add("終了(&X)", null, new EventHandler(this.exitMenu_Click));
             this.menuStrip1.Items.Add(fileMenu);
@@ -116,6 +119,21 @@ namespace Caldavio
                     Download(dataSelectForm.SelectedDataTypes);
                 }
             }
+        }
+
+        private void openMenu_Click(object sender, EventArgs e)
+        {
+            OpenRace();
+        }
+
+        /// <summary>
+        /// 選んだレースのレース詳細フォームを開きます。
+        /// </summary>
+        internal void OpenRace()
+        {
+            raceDetailsForm = new RaceDetailsForm(RaceDate, RaceLocation, RaceNumber, this);
+            raceDetailsForm.MdiParent = this;
+            raceDetailsForm.Show();
         }
 
         private void exitMenu_Click(object sender, EventArgs e)
@@ -181,6 +199,19 @@ namespace Caldavio
         public int RaceNumber
         {
             get { return (int)raceNumberNUD.Value; }
+        }
+
+        /// <summary>最後に開いたレース詳細フォーム</summary>
+        public RaceDetailsForm RaceDetailsForm
+        {
+            get { return raceDetailsForm; }
+        }
+
+        /// <summary>馬券購入フォーム</summary>
+        public RaceBetForm RaceBetForm
+        {
+            get { return raceBetForm; }
+            set { raceBetForm = value; }
         }
 
         /// <summary>設定</summary>
