@@ -15,7 +15,6 @@ namespace Ldl.ServerCertification.License
         private Label licenseKeyL;
         internal Label messageL;
         internal Button okB;
-        private Button cancelB;
         private string obsoleteLicenseKey;
 
         public LicenseMigrationForm()
@@ -45,30 +44,11 @@ namespace Ldl.ServerCertification.License
 
         private void InitializeComponent()
         {
-            Label promptL = new Label();
             this.licenseKeyL = new Label();
             this.messageL = new Label();
             this.okB = new Button();
-            this.cancelB = new Button();
-            promptL.Text = "旧ソフトのライセンスが見つかりました。引き継ぎますか？";
-            promptL.SetBounds(12, 12, 360, 20);
-            this.licenseKeyL.SetBounds(12, 36, 360, 20);
-            this.messageL.SetBounds(12, 62, 360, 60);
-            this.okB.Text = "OK";
-            this.okB.SetBounds(216, 128, 75, 23);
+            RegistrationForm.Construct(this, "ライセンス移行", "旧ソフトのライセンスが見つかりました。引き継ぎますか？", this.licenseKeyL, this.messageL, this.okB);
             this.okB.Click += new EventHandler(this.okB_Click);
-            this.cancelB.Text = "キャンセル";
-            this.cancelB.DialogResult = DialogResult.Cancel;
-            this.cancelB.SetBounds(297, 128, 75, 23);
-            this.Text = "ライセンス移行";
-            this.ClientSize = new System.Drawing.Size(384, 163);
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.StartPosition = FormStartPosition.CenterScreen;
-            this.AcceptButton = this.okB;
-            this.CancelButton = this.cancelB;
-            this.Controls.AddRange(new Control[] { promptL, this.licenseKeyL, this.messageL, this.okB, this.cancelB });
         }
 
         private void okB_Click(object sender, EventArgs e)

@@ -14,7 +14,6 @@ namespace Ldl.ServerCertification.License
         internal TextBox licenseKeyTB;
         internal Label messageL;
         internal Button okB;
-        private Button cancelB;
 
         public RegistrationForm()
         {
@@ -23,30 +22,38 @@ namespace Ldl.ServerCertification.License
 
         private void InitializeComponent()
         {
-            Label promptL = new Label();
             this.licenseKeyTB = new TextBox();
             this.messageL = new Label();
             this.okB = new Button();
-            this.cancelB = new Button();
-            promptL.Text = "ライセンスキーを入力してください。";
-            promptL.SetBounds(12, 12, 360, 20);
-            this.licenseKeyTB.SetBounds(12, 36, 360, 20);
-            this.messageL.SetBounds(12, 62, 360, 60);
-            this.okB.Text = "OK";
-            this.okB.SetBounds(216, 128, 75, 23);
+            Construct(this, "ユーザー登録", "ライセンスキーを入力してください。", this.licenseKeyTB, this.messageL, this.okB);
             this.okB.Click += new EventHandler(this.okB_Click);
-            this.cancelB.Text = "キャンセル";
-            this.cancelB.DialogResult = DialogResult.Cancel;
-            this.cancelB.SetBounds(297, 128, 75, 23);
-            this.Text = "ユーザー登録";
-            this.ClientSize = new System.Drawing.Size(384, 163);
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.StartPosition = FormStartPosition.CenterScreen;
-            this.AcceptButton = this.okB;
-            this.CancelButton = this.cancelB;
-            this.Controls.AddRange(new Control[] { promptL, this.licenseKeyTB, this.messageL, this.okB, this.cancelB });
+        }
+
+        /// <summary>
+        /// 案内、キーの欄、メッセージ、OKとキャンセルのボタンからなる画面を作ります。
+        /// </summary>
+        internal static void Construct(Form form, string title, string prompt, Control keyControl, Label messageL, Button okB)
+        {
+            Label promptL = new Label();
+            Button cancelB = new Button();
+            promptL.Text = prompt;
+            promptL.SetBounds(12, 12, 360, 20);
+            keyControl.SetBounds(12, 36, 360, 20);
+            messageL.SetBounds(12, 62, 360, 60);
+            okB.Text = "OK";
+            okB.SetBounds(216, 128, 75, 23);
+            cancelB.Text = "キャンセル";
+            cancelB.DialogResult = DialogResult.Cancel;
+            cancelB.SetBounds(297, 128, 75, 23);
+            form.Text = title;
+            form.ClientSize = new System.Drawing.Size(384, 163);
+            form.FormBorderStyle = FormBorderStyle.FixedDialog;
+            form.MaximizeBox = false;
+            form.MinimizeBox = false;
+            form.StartPosition = FormStartPosition.CenterScreen;
+            form.AcceptButton = okB;
+            form.CancelButton = cancelB;
+            form.Controls.AddRange(new Control[] { promptL, keyControl, messageL, okB, cancelB });
         }
 
         private void okB_Click(object sender, EventArgs e)
