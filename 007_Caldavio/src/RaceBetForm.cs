@@ -32,7 +32,6 @@ namespace Caldavio
         private int raceTime;
         private int raceDay;
         private int raceNumber;
-        private OB30Class ob30;
         private MainForm mainForm;
         private RAClass ra;
 
@@ -48,7 +47,6 @@ namespace Caldavio
             this.raceTime = raceTime;
             this.raceDay = raceDay;
             this.raceNumber = raceNumber;
-            this.ob30 = ob30;
             this.mainForm = mainForm;
             InitializeComponent();
             owner.ReloadRaceBetEvent += new RaceAnalysisForm.ReloadRaceBetEventHandler(Reload);

@@ -65,25 +65,22 @@ namespace Caldavio.BreakingOdds
                 throw new Exceptions.DataNullException("データがないため保存処理を実行できません。");
             }
             string current = this.record.Replace("\r\n", "").Replace("\r", "").Replace("\n", "");
-            DateTime currentReleaseDate = GetReleaseDate(current);
 
-            List<string> records = new List<string>();
+            // Keyed by release time: the current record replaces a saved one of the same time, and
+            // the values come out oldest first.
+            SortedDictionary<DateTime, string> records = new SortedDictionary<DateTime, string>();
             if (File.Exists(filePath))
             {
                 foreach (string line in ReadRecords(filePath))
                 {
-                    if (GetReleaseDate(line) != currentReleaseDate)
-                    {
-                        records.Add(line);
-                    }
+                    records[GetReleaseDate(line)] = line;
                 }
             }
-            records.Add(current);
-            records.Sort((x, y) => GetReleaseDate(x).CompareTo(GetReleaseDate(y)));
+            records[GetReleaseDate(current)] = current;
 
             using (StreamWriter sw = new StreamWriter(filePath, false, Encoding.Default))
             {
-                foreach (string line in records)
+                foreach (string line in records.Values)
                 {
                     sw.WriteLine(line);
                 }
