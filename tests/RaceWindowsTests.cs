@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using AnalysisResultOutputOperation;
 using AnalysisResultOutputOperation.XML;
 using Caldavio;
+using Caldavio.Data;
 using Caldavio.KS;
 using Caldavio.RACE;
 using Caldavio.RCOV;
@@ -136,6 +137,26 @@ namespace Tests
             RaceAnalysisForm small = OpenChild<RaceAnalysisForm>(mainForm.RaceDetailsForm.analysisB);
             Assert.False(small.listView1.Visible);
             Assert.False(small.listView2.Visible);
+        }
+
+        [Fact]
+        public void DownloadSavesTheChosenRacesOddsOnlyWithTheDatesRA()
+        {
+            RaceLocationContainer tokyo = new RaceLocationContainer(RaceLocationContainer.EnumerationRaceLocation.Tokyo);
+            string stamp = RaceDate.AddDays(-1).ToString("yyyyMMdd") + "120000";
+            Sandbox.ClearOdds();
+            Sandbox.ServeJVData(new[] { "RACE_" + stamp + ".txt", JVRecords.RA(RaceDate, 5, 11, "天皇賞", 2000, "1540"), JVRecords.SE(RaceDate, 5, 11, 1, "ウマ1", "01001", "騎手1") },
+                new[] { "0B30_" + RaceDate.ToString("yyyyMMdd") + "05030211.txt" }.Concat(JVRecords.RaceOdds(RaceDate, 10, Release + "1000", 1.0)).ToArray());
+            mainForm.Download(DataSelectForm.DataTypes.RA | DataSelectForm.DataTypes.SE | DataSelectForm.DataTypes.O1);
+            Assert.True(Caldavio.OB30.OB30Class.CheckDataFilesExist(RaceDate, tokyo, 11));
+            Assert.Contains("O1/O2/O4/O5 を取得しました", mainForm.statusL.Text);
+
+            Sandbox.ClearOdds();
+            File.Delete(Caldavio.RA.RADateClass.GetFilePath(RaceDate));
+            string[] captions = Sandbox.CloseDialogs(() => mainForm.Download(DataSelectForm.DataTypes.O1));
+            Assert.Empty(Directory.GetFiles(Ldl.Path.PathsClass.Folders.O1));
+            Assert.Contains("O1/O2/O4/O5 を取得できませんでした", mainForm.statusL.Text);
+            Assert.Equal(new[] { "O1/O2/O4/O5 の取得に失敗しました" }, captions);
         }
 
         [Fact]

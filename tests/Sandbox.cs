@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Text;
+using System.Windows.Forms;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -43,6 +44,33 @@ namespace Tests
                     File.Delete(path);
                 }
             }
+        }
+
+        /// <summary>
+        /// Runs the action and closes each modal dialog it opens (a message box among them) once it
+        /// shows; returns the dialogs' captions in the order they opened.
+        /// </summary>
+        public static string[] CloseDialogs(Action action)
+        {
+            System.Collections.Generic.List<string> captions = new System.Collections.Generic.List<string>();
+            using (Timer timer = new Timer())
+            {
+                timer.Interval = 100;
+                timer.Tick += delegate
+                {
+                    foreach (Form form in new System.Collections.ArrayList(Application.OpenForms))
+                    {
+                        if (form.Modal && form.Visible)
+                        {
+                            captions.Add(form.Text);
+                            form.Close();
+                        }
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return captions.ToArray();
         }
 
         /// <summary>

@@ -3,6 +3,8 @@ using System.Windows.Forms;
 using JVLinkOperation;
 using Caldavio.Data;
 using Caldavio.OB12;
+using Caldavio.OB30;
+using Caldavio.RA;
 using Caldavio.RACE;
 using Caldavio.RCOV;
 using Caldavio.Search;
@@ -24,7 +26,7 @@ namespace Caldavio
         internal CheckBox derandomizeCB;
         private Label patternL;
         private Label scratchL;
-        private Label statusL;
+        internal Label statusL;
         private ClockControl.ClockControl clockControl1;
 
         private Caldavio.Setting.Settings settings = new Caldavio.Setting.Settings();
@@ -161,6 +163,19 @@ namespace Caldavio
                 if ((dataTypes & DataSelectForm.DataTypes.HR) != 0)
                 {
                     Download("HR", delegate { OB12Class ob12 = new OB12Class(raceDate, RaceLocation, 0, 0, RaceNumber); ob12.Download(); ob12.Save(); });
+                }
+                if ((dataTypes & (DataSelectForm.DataTypes.O1 | DataSelectForm.DataTypes.O2 | DataSelectForm.DataTypes.O4 | DataSelectForm.DataTypes.O5)) != 0)
+                {
+                    // オッズは選んだレースについて取得する。開催回次と開催日次はレース日の保存済みRAから取る
+                    Download("O1/O2/O4/O5", delegate
+                    {
+                        RACEClass race = new RACEClass(raceDate);
+                        race.Load();
+                        RALocationClass raLocation = race.RADate.GetRARaceLocation(RaceLocation);
+                        OB30Class ob30 = new OB30Class(raceDate, RaceLocation, raLocation.RaceTime, raLocation.RaceDay, RaceNumber);
+                        ob30.Download();
+                        ob30.Save();
+                    });
                 }
             }
             finally
