@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Linq;
 using Caldavio.Code.NumberCombination;
 using Caldavio.Code.Odds;
 using Caldavio.KS;
@@ -133,6 +134,14 @@ namespace Tests
             Assert.Throws<Caldavio.BreakingOdds.BreakingOddsClass.Exceptions.DataNullException>(() => older.O1.Load(RaceDate.AddHours(9)));
             Assert.Throws<Caldavio.BreakingOdds.BreakingOddsClass.Exceptions.DataNullException>(
                 () => new Caldavio.O1.O1Class(RaceDate.AddDays(-9), tokyo, 1).Save());
+        }
+
+        [Fact]
+        public void O1ListsRunningHorsesByOddsThenTheScratchedHorse()
+        {
+            Caldavio.O1.O1Class o1 = new Caldavio.O1.O1Class(JVRecords.Odds("O1", RaceDate, 5, 11, RaceDate.ToString("MMdd") + "1000", 3, 0,
+                "01------", 1, "02003502", 2, "03002101"));
+            Assert.Equal(new[] { 3, 2, 1 }, o1.WinOddsArray.Cast<WinOddsClass>().Select(w => w.HorseNumber).ToArray());
         }
 
         [Fact]

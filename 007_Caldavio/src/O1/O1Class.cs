@@ -68,12 +68,25 @@ namespace Caldavio.O1
         }
 
         /* Public methods **************************************************************** */
-        /// <summary> 単勝は人気順、枠連はオッズの低い順にソートする </summary>
+        /// <summary> 単勝は人気順（出走馬をオッズの低い順、取消などの馬はその後）、枠連はオッズの低い順にソートする </summary>
         public void SortOddsData()
         {
             WinOddsComparer w = new WinOddsComparer(WinOddsComparer.EnumerationSortTarget.Odds);
             w.Order = WinOddsComparer.EnumerationSortOrder.Ascending;
+            ArrayList others = new ArrayList();
+            foreach (WinOddsClass winOdds in winOddsArray)
+            {
+                if (winOdds.Odds.StatusEnumeration != OddsClass.EnumerationStatus.Normal)
+                {
+                    others.Add(winOdds);
+                }
+            }
+            foreach (WinOddsClass winOdds in others)
+            {
+                winOddsArray.Remove(winOdds);
+            }
             winOddsArray.Sort(w);
+            winOddsArray.AddRange(others);
 
             BracketQuinellaOddsComparer b = new BracketQuinellaOddsComparer();
             b.Order = BracketQuinellaOddsComparer.EnumerationSortOrder.Ascending;
