@@ -35,6 +35,16 @@ namespace Tests
         }
 
         [Fact]
+        public void BetStopsAtTheLoginPageTheBrowserDoesNotFind()
+        {
+            Caldavio.Bet.Bet bet = new Caldavio.Bet.Bet(DateTime.Today, new RaceLocationContainer(RaceLocationContainer.EnumerationRaceLocation.Tokyo), 11,
+                new TicketTypeContainer(TicketTypeContainer.EnumerationTicketType.Quinella), new Settings());
+            bet.AddTicket(new Caldavio.Bet.BetTicketClass(new JVLinkOperation.NumberCombination.NumberCombination2(1, 2,
+                JVLinkOperation.NumberCombination.NumberCombination2.EnumerationTicketClassification.Quinella, true), 100));
+            Assert.Equal(new[] { "投票エラー", "投票エクスプローラー" }, Sandbox.CloseDialogs(() => bet.BetTickets(false)));
+        }
+
+        [Fact]
         public void BetTicketsWithoutTicketsThrows()
         {
             Caldavio.Bet.Bet bet = new Caldavio.Bet.Bet(DateTime.Today, new RaceLocationContainer(RaceLocationContainer.EnumerationRaceLocation.Tokyo), 11,

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Xunit;
@@ -47,25 +48,25 @@ namespace Tests
         }
 
         /// <summary>
-        /// Runs the action and closes each modal dialog it opens (a message box among them) once it
-        /// shows; returns the dialogs' captions in the order they opened.
+        /// Runs the action and closes each modal dialog it opens (a message box among them), the
+        /// newest first, a tick after it shows; returns the dialogs' captions in the order closed.
         /// </summary>
         public static string[] CloseDialogs(Action action)
         {
             System.Collections.Generic.List<string> captions = new System.Collections.Generic.List<string>();
+            Form seen = null;
             using (Timer timer = new Timer())
             {
                 timer.Interval = 100;
                 timer.Tick += delegate
                 {
-                    foreach (Form form in new System.Collections.ArrayList(Application.OpenForms))
+                    Form newest = Application.OpenForms.Cast<Form>().LastOrDefault(form => form.Modal && form.Visible);
+                    if (newest != null && newest == seen)
                     {
-                        if (form.Modal && form.Visible)
-                        {
-                            captions.Add(form.Text);
-                            form.Close();
-                        }
+                        captions.Add(newest.Text);
+                        newest.Close();
                     }
+                    seen = newest;
                 };
                 timer.Start();
                 action();
