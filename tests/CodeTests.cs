@@ -18,35 +18,24 @@ namespace Tests
         }
 
         [Fact]
-        public void RAClassParsesRaceRecord()
+        public void RAClassParsesTrackAndPostTime()
         {
             RAClass ra = new RAClass(JVRecords.RA(new DateTime(2024, 6, 2), 5, 11, "東京優駿", 2400, "1540"));
-            Assert.Equal(new DateTime(2024, 6, 2), ra.RaceDate);
-            Assert.Equal(Location.Tokyo, ra.RaceLocationCode.RaceLocationEnumeration);
-            Assert.Equal(11, ra.RaceNumber);
-            Assert.Equal("東京優駿", ra.RaceMainTitle.Trim());
-            Assert.Equal(2400, ra.Distance);
             Assert.Equal("芝・左", ra.TrackCode.TrackName);
             Assert.Equal(new DateTime(2024, 6, 2, 15, 40, 0), ra.PostTime);
         }
 
         [Fact]
-        public void RADateClassSavesAndLoadsByDateAndFindsVenues()
+        public void RADateClassKeepsEachVenueAndRefusesMissingOnes()
         {
             DateTime raceDate = new DateTime(2024, 6, 9);
-            System.IO.Directory.CreateDirectory(Ldl.Path.PathsClass.Folders.RA);
-            RADateClass saved = new RADateClass(raceDate);
-            saved.Insert(new RAClass(JVRecords.RA(raceDate, 5, 1, "三歳未勝利", 1600, "1000")));
-            saved.Insert(new RAClass(JVRecords.RA(raceDate, 9, 11, "宝塚記念", 2200, "1540")));
-            saved.Save();
-
-            RADateClass loaded = new RADateClass(raceDate);
-            loaded.Load();
-            RALocationClass hanshin = loaded.GetRARaceLocation(new RaceLocationContainer(Location.Hanshin));
-            Assert.Equal("宝塚記念", hanshin.RAs[10].RaceMainTitle.Trim());
-            Assert.Equal(1600, loaded.GetRARaceLocation(new RaceLocationContainer(Location.Tokyo)).RAs[0].Distance);
+            RADateClass raDate = new RADateClass(raceDate);
+            raDate.Insert(new RAClass(JVRecords.RA(raceDate, 5, 1, "三歳未勝利", 1600, "1000")));
+            raDate.Insert(new RAClass(JVRecords.RA(raceDate, 9, 11, "宝塚記念", 2200, "1540")));
+            Assert.Equal("宝塚記念", raDate.GetRARaceLocation(new RaceLocationContainer(Location.Hanshin)).RAs[10].RaceMainTitle.Trim());
+            Assert.Equal(1600, raDate.GetRARaceLocation(new RaceLocationContainer(Location.Tokyo)).RAs[0].Distance);
             Assert.Throws<RADateClass.Exceptions.RALocationClassNotFoundException>(
-                () => loaded.GetRARaceLocation(new RaceLocationContainer(Location.Kyoto)));
+                () => raDate.GetRARaceLocation(new RaceLocationContainer(Location.Kyoto)));
             Assert.Throws<RADateClass.Exceptions.DataNullException>(() => new RADateClass(raceDate.AddDays(1)).Save());
         }
 

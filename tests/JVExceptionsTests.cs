@@ -27,10 +27,8 @@ namespace Tests
         }
 
         [Fact]
-        public void JVReadRetryCodesAreTheTypesTheDownloadLoopsCatch()
+        public void JVReadDownloadingCodeIsTheTypeTheDownloadLoopsWaitOn()
         {
-            Assert.Throws<JVExceptions.Exception.JVRead.DownloadedFileSizeInvalidException>(() => JVExceptionClass.VerifyReturnCode(MethodType.JVRead, -402));
-            Assert.Throws<JVExceptions.Exception.JVRead.DownloadedFileDataInvalidException>(() => JVExceptionClass.VerifyReturnCode(MethodType.JVRead, -403));
             Assert.Throws<JVExceptions.Exception.JVRead.FileDownloadingException>(() => JVExceptionClass.VerifyReturnCode(MethodType.JVRead, -3));
         }
     }

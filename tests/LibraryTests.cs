@@ -8,6 +8,7 @@ using CryptographyDll;
 using JVLinkOperation;
 using JVLinkOperation.NumberCombination;
 using JVLinkOperation.Odds;
+using WibuKeyDll;
 using Xunit;
 
 namespace Tests
@@ -85,6 +86,15 @@ namespace Tests
             Assert.Equal(7, quinella.NumberCombination.LastNumber);
             Assert.Equal(123.4, quinella.Odds.Odds, 6);
             Assert.Equal(15, quinella.FavoriteRanking.FavoriteRanking);
+        }
+
+        [Fact]
+        public void WibuKeyIsNeverFound()
+        {
+            WibuKey.Exceptions.ValidWibuKeyNotFountException e =
+                Assert.Throws<WibuKey.Exceptions.ValidWibuKeyNotFountException>(() => WibuKey.CheckWibuKey());
+            Assert.NotEqual(0, e.WkErrorCode);
+            Assert.Null(WibuKey.GetSerialNumber(false));
         }
 
         [Fact]

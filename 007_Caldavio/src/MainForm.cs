@@ -16,9 +16,6 @@ namespace Caldavio
     /// </summary>
     public class MainForm : Form
     {
-        /// <summary>起動画面が閉じてから画面を作ります。</summary>
-        private readonly bool startUpFormClosed = Caldavio.Run.StartUpForm.WaitUntilClosed();
-
         private MenuStrip menuStrip1;
         internal DateTimePicker raceDateDTP;
         private ComboBox raceLocationCB;

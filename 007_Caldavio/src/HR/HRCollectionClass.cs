@@ -15,10 +15,6 @@ namespace Caldavio.HR
 	{
 		private System.DateTime raceDate;							// レース月日
 
-		public HRCollectionClass()
-		{
-		}
-
 		public HRCollectionClass(DateTime raceDate)
 		{
 			this.raceDate = raceDate;
@@ -31,11 +27,6 @@ namespace Caldavio.HR
 		{
 			string filename = string.Format("{0}_{1}.txt", RecordTypeIdClass.EnumerationRecordTypeId.HR.ToString(), raceDate.ToString("yyyy-MM-dd"));
 			return Path.Combine(PathsClass.Folders.HR, filename);
-		}
-
-		public override void Clear()
-		{
-			base.Clear();
 		}
 
 		public void Insert(HRClass hr)

@@ -5,7 +5,6 @@ using System.Collections;
 
 using Ldl;
 using Ldl.Path;
-using JVExceptions.Exception;
 using Caldavio.Code;
 
 namespace Caldavio.KS

@@ -11,12 +11,12 @@ using Caldavio.Code.Odds;
 namespace Caldavio.O1
 {
     /// <summary>
-    /// Holds one win, place and bracket-quinella odds record for a single race. The layout matches
-    /// O4 up to byte 39; the win odds slots start at byte 44.
+    /// Holds the win and bracket-quinella odds of one O1 record for a single race. The layout
+    /// matches O4 up to byte 39; the win odds slots start at byte 44.
     /// </summary>
     public class O1Class : BreakingOdds.BreakingOddsClass
     {
-        /// <summary> 単勝・複勝オッズの数（8バイトと12バイト） </summary>
+        /// <summary> 単勝オッズの数（8バイト） </summary>
         public const int WIN_ODDS_COUNT = 28;
         /// <summary> 枠連オッズの数（9バイト） </summary>
         public const int BRACKETQUINELLA_ODDS_COUNT = 36;
@@ -36,14 +36,6 @@ namespace Caldavio.O1
             set { winOddsArray = value; }
         }
 
-        /// <summary> 複勝オッズのコレクション（馬番順） </summary>
-        private ArrayList placeOddsArray = new ArrayList();
-        public ArrayList PlaceOddsArray
-        {
-            get { return placeOddsArray; }
-            set { placeOddsArray = value; }
-        }
-
         /// <summary> 枠連オッズのコレクション（オッズの低い順） </summary>
         private ArrayList bracketQuinellaOddsArray = new ArrayList();
         public ArrayList BracketQuinellaOddsArray
@@ -53,8 +45,6 @@ namespace Caldavio.O1
         }
 
         /* Constructors ************************************************************ */
-        public O1Class() { }
-
         public O1Class(DateTime raceDate, RaceLocationContainer raceLocation, int raceNumber)
         {
             RaceDate = raceDate;
@@ -147,19 +137,13 @@ namespace Caldavio.O1
             registeredHorseCount = Convert.ToInt32(extractTool.Extract(36, 2));
 
             winOddsArray = new ArrayList();
-            placeOddsArray = new ArrayList();
             for (int i = 0; i < WIN_ODDS_COUNT; i++)
             {
-                // 単勝は44バイト目から8バイトずつ、複勝は268バイト目から12バイトずつ。馬番が空白の枠は使わない。
+                // 単勝は44バイト目から8バイトずつ。馬番が空白の枠は使わない。
                 string winOdds = extractTool.Extract(44 + 8 * i, 8);
                 if (winOdds.Substring(0, 2) != "  ")
                 {
                     winOddsArray.Add(new WinOddsClass(winOdds));
-                }
-                string placeOdds = extractTool.Extract(268 + 12 * i, 12);
-                if (placeOdds.Substring(0, 2) != "  ")
-                {
-                    placeOddsArray.Add(new PlaceOddsClass(placeOdds));
                 }
             }
 

@@ -35,8 +35,6 @@ namespace Caldavio.O2
         }
 
         /* Constructors ************************************************************ */
-        public O2Class() { }
-
         public O2Class(DateTime raceDate, RaceLocationContainer raceLocation, int raceNumber)
         {
             RaceDate = raceDate;

@@ -4,7 +4,6 @@ using Caldavio.Code;
 
 using Caldavio.HR;
 using Caldavio.RA;
-using Caldavio.SE;
 using JVLinkOperation;
 
 namespace Caldavio.OB12

@@ -3,7 +3,6 @@ using System.Text;
 using ExtractClass = JVLinkOperation.Extract.ExtractOperation;
 using Caldavio.Code;
 using JVLinkOperation;
-using JVExceptions.Exception;
 
 namespace Caldavio.RA
 {

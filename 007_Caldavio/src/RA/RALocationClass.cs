@@ -1,8 +1,6 @@
 using System;
 using JVLinkOperation;
 using Caldavio.Code;
-using JVExceptions.Exception;
-using ExtractClass = JVLinkOperation.Extract.ExtractOperation;
 
 namespace Caldavio.RA
 {

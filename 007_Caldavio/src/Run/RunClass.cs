@@ -228,6 +228,9 @@ namespace Caldavio.Run
 
             bool success = true;
 
+            // 起動画面の描画と同時に画面を描かないよう、閉じるまで待つ（Monoの文字描画はスレッドセーフでない）
+            StartUpForm.WaitUntilClosed();
+
             // Loops only when a path ends in continue (registration finished, or a stale key
             // removed or found still active); every other path reaches break or exits the process.
             while (true)

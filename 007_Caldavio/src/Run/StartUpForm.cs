@@ -13,16 +13,10 @@ namespace Caldavio.Run
         public const int DISPLAY_MILLISECONDS = 2000;
 
         /// <summary>
-        /// Set while no splash is open. Mono's text rendering (libgdiplus and Pango) breaks when two
-        /// threads draw at once, so the main thread's windows wait on it.
+        /// Set when the splash has closed. Mono's text rendering (libgdiplus and Pango) breaks when
+        /// two threads draw at once, so the main thread waits on it before it opens any window.
         /// </summary>
-        private static readonly ManualResetEvent closedEvent = new ManualResetEvent(true);
-
-        /// <summary>
-        /// Runs before the base Form constructor, so the main thread sees the splash as open from
-        /// the moment it is being created.
-        /// </summary>
-        private readonly bool opened = closedEvent.Reset();
+        private static readonly ManualResetEvent closedEvent = new ManualResetEvent(false);
 
         private System.Windows.Forms.Timer closeTimer;
 
@@ -32,7 +26,7 @@ namespace Caldavio.Run
         }
 
         /// <summary>
-        /// 起動画面が開いていれば、閉じるまで待ちます。画面を作る前（フィールド初期化子）で呼びます。
+        /// 起動画面が閉じるまで待ちます。
         /// </summary>
         public static bool WaitUntilClosed()
         {

@@ -9,7 +9,6 @@ namespace Caldavio.SE
     /// </summary>
     public class SELocationClass
     {
-        private DateTime raceDate;
         private RaceLocationContainer raceLocation;
 
         /// <summary>
@@ -21,11 +20,10 @@ namespace Caldavio.SE
         /// <summary>
         /// SELocationClassクラスの新しいインスタンスを初期化します。
         /// </summary>
-        /// <param name="raceDate">開催日</param>
+        /// <param name="raceDate">開催日（競馬場ごとには持ちません）</param>
         /// <param name="raceLocation">競馬場</param>
         public SELocationClass(DateTime raceDate, RaceLocationContainer raceLocation)
         {
-            this.raceDate = raceDate;
             this.raceLocation = raceLocation;
         }
 
@@ -53,12 +51,6 @@ namespace Caldavio.SE
             {
                 race.Insert(index, se);
             }
-        }
-
-        /// <summary>開催日を参照します。</summary>
-        public DateTime RaceDate
-        {
-            get { return this.raceDate; }
         }
 
         /// <summary>競馬場を参照します。</summary>

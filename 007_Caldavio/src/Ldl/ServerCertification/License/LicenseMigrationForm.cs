@@ -9,9 +9,6 @@ namespace Ldl.ServerCertification.License
     /// </summary>
     public class LicenseMigrationForm : Form
     {
-        /// <summary>起動画面が閉じてから画面を作ります。</summary>
-        private readonly bool startUpFormClosed = Caldavio.Run.StartUpForm.WaitUntilClosed();
-
         private Label licenseKeyL;
         internal Label messageL;
         internal Button okB;

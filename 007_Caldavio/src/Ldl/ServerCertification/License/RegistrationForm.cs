@@ -8,9 +8,6 @@ namespace Ldl.ServerCertification.License
     /// </summary>
     public class RegistrationForm : Form
     {
-        /// <summary>起動画面が閉じてから画面を作ります。</summary>
-        private readonly bool startUpFormClosed = Caldavio.Run.StartUpForm.WaitUntilClosed();
-
         internal TextBox licenseKeyTB;
         internal Label messageL;
         internal Button okB;

@@ -7,9 +7,6 @@ namespace Ldl.ServerCertification.License
     /// </summary>
     public class ServiceExpiredForm : Form
     {
-        /// <summary>起動画面が閉じてから画面を作ります。</summary>
-        private readonly bool startUpFormClosed = Caldavio.Run.StartUpForm.WaitUntilClosed();
-
         public ServiceExpiredForm(string licenseKey)
         {
             Construct(this, "サービス期限切れ",
