@@ -106,7 +106,7 @@ namespace Tests
             Assert.All(bet.ticketDGVs, grid => Assert.NotEmpty(grid.Rows));
             Assert.Equal(RaceBetForm.DEFAULT_BET_AMOUNT, bet.ticketDGVs[1].Rows[0].Cells[5].Value);
             bet.ticketDGVs[1].Rows[0].Cells[5].Value = 500;
-            typeof(RaceBetForm).GetMethod("saveB_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(bet, new object[] { null, EventArgs.Empty });
+            bet.saveB.PerformClick();
             AnalysisResult saved = SerializeOperation.Deserialize(RaceDate, RaceLocationContainer.EnumerationRaceLocation.Tokyo, 3, 2, 11, CourseContainer.CourseTypes.None);
             Assert.Equal("天皇賞", saved.RaceInformation.Title);
             Ticket first = saved.TicketInformation.QuinellaTicketContainer.Tickets[0];

@@ -16,14 +16,22 @@ namespace Caldavio
     /// </summary>
     public class MainForm : Form
     {
-        private MenuStrip menuStrip1;
-        internal DateTimePicker raceDateDTP;
-        private ComboBox raceLocationCB;
-        private NumericUpDown raceNumberNUD;
-        internal CheckBox derandomizeCB;
-        private Label patternL;
-        private Label scratchL;
-        internal Label statusL;
+        private System.Windows.Forms.MenuStrip menuStrip1;
+        private System.Windows.Forms.ToolStripMenuItem fileToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem downloadToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem openToolStripMenuItem;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
+        private System.Windows.Forms.ToolStripMenuItem exitToolStripMenuItem;
+        private System.Windows.Forms.Panel racePanel;
+        internal System.Windows.Forms.DateTimePicker raceDateDTP;
+        private System.Windows.Forms.ComboBox raceLocationCB;
+        private System.Windows.Forms.NumericUpDown raceNumberNUD;
+        private System.Windows.Forms.Label raceL;
+        internal System.Windows.Forms.CheckBox derandomizeCB;
+        private System.Windows.Forms.Label patternL;
+        private System.Windows.Forms.Label scratchL;
+        private System.Windows.Forms.Panel statusPanel;
+        internal System.Windows.Forms.Label statusL;
         private ClockControl.ClockControl clockControl1;
 
         private Caldavio.Setting.Settings settings = new Caldavio.Setting.Settings();
@@ -35,6 +43,7 @@ namespace Caldavio
         public MainForm()
         {
             InitializeComponent();
+            this.raceLocationCB.SelectedIndex = (int)RaceLocationContainer.EnumerationRaceLocation.Tokyo - 1;
 
             // 開始日は今日以前で最新の土曜日か日曜日
             DateTime saturday = DayOfWeekSearchClass.SearchDateTimeFromDayOfWeek(DateTime.Now, DayOfWeek.Saturday);
@@ -44,69 +53,229 @@ namespace Caldavio
             settings.Load();
         }
 
+        /// <summary>
+        /// The venue items follow RaceLocationContainer's order from 札幌 (1) to 小倉 (10): RaceLocation
+        /// reads the selected index plus one.
+        /// </summary>
         private void InitializeComponent()
         {
-            this.menuStrip1 = new MenuStrip();
-            this.raceDateDTP = new DateTimePicker();
-            this.raceLocationCB = new ComboBox();
-            this.raceNumberNUD = new NumericUpDown();
-            this.derandomizeCB = new CheckBox();
-            this.patternL = new Label();
-            this.scratchL = new Label();
-            this.statusL = new Label();
+            this.menuStrip1 = new System.Windows.Forms.MenuStrip();
+            this.fileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.downloadToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.openToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
+            this.exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.racePanel = new System.Windows.Forms.Panel();
+            this.raceDateDTP = new System.Windows.Forms.DateTimePicker();
+            this.raceLocationCB = new System.Windows.Forms.ComboBox();
+            this.raceNumberNUD = new System.Windows.Forms.NumericUpDown();
+            this.raceL = new System.Windows.Forms.Label();
+            this.derandomizeCB = new System.Windows.Forms.CheckBox();
+            this.patternL = new System.Windows.Forms.Label();
+            this.scratchL = new System.Windows.Forms.Label();
+            this.statusPanel = new System.Windows.Forms.Panel();
+            this.statusL = new System.Windows.Forms.Label();
             this.clockControl1 = new ClockControl.ClockControl();
-            Panel racePanel = new Panel();
-            Panel statusPanel = new Panel();
-
-            ToolStripMenuItem fileMenu = new ToolStripMenuItem("ファイル(&F)");
-            fileMenu.DropDownItems.Add("データ取得(&D)...", null, new EventHandler(this.downloadMenu_Click));
-            fileMenu.DropDownItems.Add("レースを開く(&O)", null, new EventHandler(this.openMenu_Click));
-            fileMenu.DropDownItems.Add(new ToolStripSeparator());
-            fileMenu.DropDownItems.Add("終了(&X)", null, new EventHandler(this.exitMenu_Click));
-            this.menuStrip1.Items.Add(fileMenu);
-
-            this.raceDateDTP.Format = DateTimePickerFormat.Custom;
+            this.menuStrip1.SuspendLayout();
+            this.racePanel.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.raceNumberNUD)).BeginInit();
+            this.statusPanel.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // menuStrip1
+            // 
+            this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.fileToolStripMenuItem});
+            this.menuStrip1.Location = new System.Drawing.Point(0, 0);
+            this.menuStrip1.Name = "menuStrip1";
+            this.menuStrip1.Size = new System.Drawing.Size(1000, 24);
+            this.menuStrip1.TabIndex = 2;
+            this.menuStrip1.Text = "menuStrip1";
+            // 
+            // fileToolStripMenuItem
+            // 
+            this.fileToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.downloadToolStripMenuItem,
+            this.openToolStripMenuItem,
+            this.toolStripSeparator1,
+            this.exitToolStripMenuItem});
+            this.fileToolStripMenuItem.Name = "fileToolStripMenuItem";
+            this.fileToolStripMenuItem.Size = new System.Drawing.Size(66, 20);
+            this.fileToolStripMenuItem.Text = "ファイル(&F)";
+            // 
+            // downloadToolStripMenuItem
+            // 
+            this.downloadToolStripMenuItem.Name = "downloadToolStripMenuItem";
+            this.downloadToolStripMenuItem.Size = new System.Drawing.Size(160, 22);
+            this.downloadToolStripMenuItem.Text = "データ取得(&D)...";
+            this.downloadToolStripMenuItem.Click += new System.EventHandler(this.downloadMenu_Click);
+            // 
+            // openToolStripMenuItem
+            // 
+            this.openToolStripMenuItem.Name = "openToolStripMenuItem";
+            this.openToolStripMenuItem.Size = new System.Drawing.Size(160, 22);
+            this.openToolStripMenuItem.Text = "レースを開く(&O)";
+            this.openToolStripMenuItem.Click += new System.EventHandler(this.openMenu_Click);
+            // 
+            // toolStripSeparator1
+            // 
+            this.toolStripSeparator1.Name = "toolStripSeparator1";
+            this.toolStripSeparator1.Size = new System.Drawing.Size(157, 6);
+            // 
+            // exitToolStripMenuItem
+            // 
+            this.exitToolStripMenuItem.Name = "exitToolStripMenuItem";
+            this.exitToolStripMenuItem.Size = new System.Drawing.Size(160, 22);
+            this.exitToolStripMenuItem.Text = "終了(&X)";
+            this.exitToolStripMenuItem.Click += new System.EventHandler(this.exitMenu_Click);
+            // 
+            // racePanel
+            // 
+            this.racePanel.Controls.Add(this.raceDateDTP);
+            this.racePanel.Controls.Add(this.raceLocationCB);
+            this.racePanel.Controls.Add(this.raceNumberNUD);
+            this.racePanel.Controls.Add(this.raceL);
+            this.racePanel.Controls.Add(this.derandomizeCB);
+            this.racePanel.Controls.Add(this.patternL);
+            this.racePanel.Controls.Add(this.scratchL);
+            this.racePanel.Dock = System.Windows.Forms.DockStyle.Top;
+            this.racePanel.Location = new System.Drawing.Point(0, 24);
+            this.racePanel.Name = "racePanel";
+            this.racePanel.Size = new System.Drawing.Size(1000, 34);
+            this.racePanel.TabIndex = 0;
+            // 
+            // raceDateDTP
+            // 
             this.raceDateDTP.CustomFormat = "yyyy/MM/dd (ddd)";
-            this.raceDateDTP.SetBounds(8, 6, 150, 20);
-            this.raceLocationCB.DropDownStyle = ComboBoxStyle.DropDownList;
-            for (int i = (int)RaceLocationContainer.EnumerationRaceLocation.Sapporo; i <= (int)RaceLocationContainer.EnumerationRaceLocation.Kokura; i++)
-            {
-                this.raceLocationCB.Items.Add(RaceLocationContainer.ConvertToJapanease((RaceLocationContainer.EnumerationRaceLocation)i));
-            }
-            this.raceLocationCB.SelectedIndex = (int)RaceLocationContainer.EnumerationRaceLocation.Tokyo - 1;
-            this.raceLocationCB.SetBounds(166, 6, 80, 20);
-            this.raceNumberNUD.Minimum = 1;
-            this.raceNumberNUD.Maximum = 12;
-            this.raceNumberNUD.Value = 11;
-            this.raceNumberNUD.SetBounds(254, 6, 45, 20);
-            Label raceL = new Label();
-            raceL.Text = "R";
-            raceL.SetBounds(301, 9, 20, 20);
+            this.raceDateDTP.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
+            this.raceDateDTP.Location = new System.Drawing.Point(8, 6);
+            this.raceDateDTP.Name = "raceDateDTP";
+            this.raceDateDTP.Size = new System.Drawing.Size(150, 20);
+            this.raceDateDTP.TabIndex = 0;
+            // 
+            // raceLocationCB
+            // 
+            this.raceLocationCB.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.raceLocationCB.FormattingEnabled = true;
+            this.raceLocationCB.Items.AddRange(new object[] {
+            "札幌",
+            "函館",
+            "福島",
+            "新潟",
+            "東京",
+            "中山",
+            "中京",
+            "京都",
+            "阪神",
+            "小倉"});
+            this.raceLocationCB.Location = new System.Drawing.Point(166, 6);
+            this.raceLocationCB.Name = "raceLocationCB";
+            this.raceLocationCB.Size = new System.Drawing.Size(80, 20);
+            this.raceLocationCB.TabIndex = 1;
+            // 
+            // raceNumberNUD
+            // 
+            this.raceNumberNUD.Location = new System.Drawing.Point(254, 6);
+            this.raceNumberNUD.Maximum = new decimal(new int[] {
+            12,
+            0,
+            0,
+            0});
+            this.raceNumberNUD.Minimum = new decimal(new int[] {
+            1,
+            0,
+            0,
+            0});
+            this.raceNumberNUD.Name = "raceNumberNUD";
+            this.raceNumberNUD.Size = new System.Drawing.Size(45, 20);
+            this.raceNumberNUD.TabIndex = 2;
+            this.raceNumberNUD.Value = new decimal(new int[] {
+            11,
+            0,
+            0,
+            0});
+            // 
+            // raceL
+            // 
+            this.raceL.Location = new System.Drawing.Point(301, 9);
+            this.raceL.Name = "raceL";
+            this.raceL.Size = new System.Drawing.Size(20, 20);
+            this.raceL.TabIndex = 3;
+            this.raceL.Text = "R";
+            // 
+            // derandomizeCB
+            // 
+            this.derandomizeCB.Location = new System.Drawing.Point(330, 6);
+            this.derandomizeCB.Name = "derandomizeCB";
+            this.derandomizeCB.Size = new System.Drawing.Size(110, 22);
+            this.derandomizeCB.TabIndex = 4;
             this.derandomizeCB.Text = "並び替えない";
-            this.derandomizeCB.SetBounds(330, 6, 110, 22);
-            this.patternL.SetBounds(448, 9, 140, 20);
-            this.scratchL.SetBounds(596, 9, 100, 20);
-            racePanel.Controls.AddRange(new Control[] { this.raceDateDTP, this.raceLocationCB, this.raceNumberNUD, raceL,
-                this.derandomizeCB, this.patternL, this.scratchL });
-            racePanel.Dock = DockStyle.Top;
-            racePanel.Height = 34;
-
-            this.clockControl1.DisplayFormat = "yyyy/MM/dd HH:mm:ss";
-            this.clockControl1.Interval = 500;
-            this.clockControl1.RefreshTimerEnabled = true;
-            this.clockControl1.Dock = DockStyle.Right;
-            this.clockControl1.Width = 200;
-            this.statusL.Dock = DockStyle.Fill;
+            this.derandomizeCB.UseVisualStyleBackColor = true;
+            // 
+            // patternL
+            // 
+            this.patternL.Location = new System.Drawing.Point(448, 9);
+            this.patternL.Name = "patternL";
+            this.patternL.Size = new System.Drawing.Size(140, 20);
+            this.patternL.TabIndex = 5;
+            // 
+            // scratchL
+            // 
+            this.scratchL.Location = new System.Drawing.Point(596, 9);
+            this.scratchL.Name = "scratchL";
+            this.scratchL.Size = new System.Drawing.Size(100, 20);
+            this.scratchL.TabIndex = 6;
+            // 
+            // statusPanel
+            // 
+            this.statusPanel.Controls.Add(this.statusL);
+            this.statusPanel.Controls.Add(this.clockControl1);
+            this.statusPanel.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.statusPanel.Location = new System.Drawing.Point(0, 670);
+            this.statusPanel.Name = "statusPanel";
+            this.statusPanel.Size = new System.Drawing.Size(1000, 30);
+            this.statusPanel.TabIndex = 1;
+            // 
+            // statusL
+            // 
+            this.statusL.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.statusL.Location = new System.Drawing.Point(0, 0);
+            this.statusL.Name = "statusL";
+            this.statusL.Size = new System.Drawing.Size(800, 30);
+            this.statusL.TabIndex = 0;
             this.statusL.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            statusPanel.Controls.AddRange(new Control[] { this.statusL, this.clockControl1 });
-            statusPanel.Dock = DockStyle.Bottom;
-            statusPanel.Height = 30;
-
-            this.Text = "Caldavio";
+            // 
+            // clockControl1
+            // 
+            this.clockControl1.DisplayFormat = "yyyy/MM/dd HH:mm:ss";
+            this.clockControl1.Dock = System.Windows.Forms.DockStyle.Right;
+            this.clockControl1.Interval = 500;
+            this.clockControl1.Location = new System.Drawing.Point(800, 0);
+            this.clockControl1.Name = "clockControl1";
+            this.clockControl1.RefreshTimerEnabled = true;
+            this.clockControl1.Size = new System.Drawing.Size(200, 30);
+            this.clockControl1.TabIndex = 1;
+            // 
+            // MainForm
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1000, 700);
+            this.Controls.Add(this.racePanel);
+            this.Controls.Add(this.statusPanel);
+            this.Controls.Add(this.menuStrip1);
             this.IsMdiContainer = true;
             this.MainMenuStrip = this.menuStrip1;
-            this.Controls.AddRange(new Control[] { racePanel, statusPanel, this.menuStrip1 });
+            this.Name = "MainForm";
+            this.Text = "Caldavio";
+            this.menuStrip1.ResumeLayout(false);
+            this.menuStrip1.PerformLayout();
+            this.racePanel.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.raceNumberNUD)).EndInit();
+            this.statusPanel.ResumeLayout(false);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
         }
 
         private void downloadMenu_Click(object sender, EventArgs e)

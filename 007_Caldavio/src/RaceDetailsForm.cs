@@ -32,10 +32,14 @@ namespace Caldavio
         private OB30Class ob30;
         private bool isOddsLoaded;
 
-        internal Label raceL;
-        internal ListView runnersLV;
-        internal Button oddsB;
-        internal Button analysisB;
+        internal System.Windows.Forms.Label raceL;
+        internal System.Windows.Forms.ListView runnersLV;
+        private System.Windows.Forms.ColumnHeader horseNumberCH;
+        private System.Windows.Forms.ColumnHeader horseNameCH;
+        private System.Windows.Forms.ColumnHeader jockeyNameCH;
+        private System.Windows.Forms.Panel buttonPanel;
+        internal System.Windows.Forms.Button oddsB;
+        internal System.Windows.Forms.Button analysisB;
 
         public RaceDetailsForm(DateTime raceDate, RaceLocationContainer raceLocation, int raceNumber, MainForm mainForm)
         {
@@ -44,40 +48,107 @@ namespace Caldavio
             this.raceNumber = raceNumber;
             this.mainForm = mainForm;
             InitializeComponent();
+            this.Text = string.Format("レース詳細 {0:yyyy/MM/dd} {1} {2}R", raceDate, raceLocation.RaceLocationName, raceNumber);
             LoadRace();
         }
 
         private void InitializeComponent()
         {
-            this.raceL = new Label();
-            this.runnersLV = new ListView();
-            this.oddsB = new Button();
-            this.analysisB = new Button();
-            Panel buttonPanel = new Panel();
-
-            this.raceL.Dock = DockStyle.Top;
-            this.raceL.Height = 44;
-            this.runnersLV.View = View.Details;
+            this.raceL = new System.Windows.Forms.Label();
+            this.runnersLV = new System.Windows.Forms.ListView();
+            this.horseNumberCH = new System.Windows.Forms.ColumnHeader();
+            this.horseNameCH = new System.Windows.Forms.ColumnHeader();
+            this.jockeyNameCH = new System.Windows.Forms.ColumnHeader();
+            this.buttonPanel = new System.Windows.Forms.Panel();
+            this.oddsB = new System.Windows.Forms.Button();
+            this.analysisB = new System.Windows.Forms.Button();
+            this.buttonPanel.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // raceL
+            // 
+            this.raceL.Dock = System.Windows.Forms.DockStyle.Top;
+            this.raceL.Location = new System.Drawing.Point(0, 0);
+            this.raceL.Name = "raceL";
+            this.raceL.Size = new System.Drawing.Size(360, 44);
+            this.raceL.TabIndex = 1;
+            // 
+            // runnersLV
+            // 
+            this.runnersLV.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+            this.horseNumberCH,
+            this.horseNameCH,
+            this.jockeyNameCH});
+            this.runnersLV.Dock = System.Windows.Forms.DockStyle.Fill;
             this.runnersLV.FullRowSelect = true;
+            this.runnersLV.Location = new System.Drawing.Point(0, 44);
             this.runnersLV.MultiSelect = false;
-            this.runnersLV.Dock = DockStyle.Fill;
-            this.runnersLV.Columns.Add("馬番", 50, HorizontalAlignment.Right);
-            this.runnersLV.Columns.Add("馬名", 180, HorizontalAlignment.Left);
-            this.runnersLV.Columns.Add("騎手", 100, HorizontalAlignment.Left);
-            this.runnersLV.DoubleClick += new EventHandler(this.runnersLV_DoubleClick);
+            this.runnersLV.Name = "runnersLV";
+            this.runnersLV.Size = new System.Drawing.Size(360, 400);
+            this.runnersLV.TabIndex = 0;
+            this.runnersLV.UseCompatibleStateImageBehavior = false;
+            this.runnersLV.View = System.Windows.Forms.View.Details;
+            this.runnersLV.DoubleClick += new System.EventHandler(this.runnersLV_DoubleClick);
+            // 
+            // horseNumberCH
+            // 
+            this.horseNumberCH.Text = "馬番";
+            this.horseNumberCH.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            this.horseNumberCH.Width = 50;
+            // 
+            // horseNameCH
+            // 
+            this.horseNameCH.Text = "馬名";
+            this.horseNameCH.Width = 180;
+            // 
+            // jockeyNameCH
+            // 
+            this.jockeyNameCH.Text = "騎手";
+            this.jockeyNameCH.Width = 100;
+            // 
+            // buttonPanel
+            // 
+            this.buttonPanel.Controls.Add(this.oddsB);
+            this.buttonPanel.Controls.Add(this.analysisB);
+            this.buttonPanel.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.buttonPanel.Location = new System.Drawing.Point(0, 444);
+            this.buttonPanel.Name = "buttonPanel";
+            this.buttonPanel.Size = new System.Drawing.Size(360, 36);
+            this.buttonPanel.TabIndex = 2;
+            // 
+            // oddsB
+            // 
+            this.oddsB.Location = new System.Drawing.Point(8, 6);
+            this.oddsB.Name = "oddsB";
+            this.oddsB.Size = new System.Drawing.Size(100, 25);
+            this.oddsB.TabIndex = 0;
             this.oddsB.Text = "オッズ取得";
-            this.oddsB.SetBounds(8, 6, 100, 25);
-            this.oddsB.Click += new EventHandler(this.oddsB_Click);
+            this.oddsB.UseVisualStyleBackColor = true;
+            this.oddsB.Click += new System.EventHandler(this.oddsB_Click);
+            // 
+            // analysisB
+            // 
+            this.analysisB.Location = new System.Drawing.Point(116, 6);
+            this.analysisB.Name = "analysisB";
+            this.analysisB.Size = new System.Drawing.Size(100, 25);
+            this.analysisB.TabIndex = 1;
             this.analysisB.Text = "分析";
-            this.analysisB.SetBounds(116, 6, 100, 25);
-            this.analysisB.Click += new EventHandler(this.analysisB_Click);
-            buttonPanel.Controls.AddRange(new Control[] { this.oddsB, this.analysisB });
-            buttonPanel.Dock = DockStyle.Bottom;
-            buttonPanel.Height = 36;
-
-            this.Text = string.Format("レース詳細 {0:yyyy/MM/dd} {1} {2}R", raceDate, raceLocation.RaceLocationName, raceNumber);
+            this.analysisB.UseVisualStyleBackColor = true;
+            this.analysisB.Click += new System.EventHandler(this.analysisB_Click);
+            // 
+            // RaceDetailsForm
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(360, 480);
-            this.Controls.AddRange(new Control[] { this.runnersLV, this.raceL, buttonPanel });
+            this.Controls.Add(this.runnersLV);
+            this.Controls.Add(this.raceL);
+            this.Controls.Add(this.buttonPanel);
+            this.Name = "RaceDetailsForm";
+            this.Text = "レース詳細";
+            this.buttonPanel.ResumeLayout(false);
+            this.ResumeLayout(false);
+
         }
 
         /// <summary>

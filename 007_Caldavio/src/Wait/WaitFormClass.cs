@@ -7,19 +7,42 @@ namespace Caldavio.Wait
     /// </summary>
     public class WaitFormClass : Form
     {
+        private System.Windows.Forms.Label messageL;
+
         public WaitFormClass()
         {
-            Label messageL = new Label();
-            messageL.Text = "しばらくお待ちください...";
-            messageL.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            messageL.Dock = DockStyle.Fill;
+            InitializeComponent();
+        }
+
+        private void InitializeComponent()
+        {
+            this.messageL = new System.Windows.Forms.Label();
+            this.SuspendLayout();
+            // 
+            // messageL
+            // 
+            this.messageL.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.messageL.Location = new System.Drawing.Point(0, 0);
+            this.messageL.Name = "messageL";
+            this.messageL.Size = new System.Drawing.Size(240, 60);
+            this.messageL.TabIndex = 0;
+            this.messageL.Text = "しばらくお待ちください...";
+            this.messageL.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            // 
+            // WaitFormClass
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(240, 60);
-            this.FormBorderStyle = FormBorderStyle.FixedToolWindow;
             this.ControlBox = false;
+            this.Controls.Add(this.messageL);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
+            this.Name = "WaitFormClass";
             this.ShowInTaskbar = false;
-            this.StartPosition = FormStartPosition.CenterScreen;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "処理中";
-            this.Controls.Add(messageL);
+            this.ResumeLayout(false);
+
         }
 
         /// <summary>

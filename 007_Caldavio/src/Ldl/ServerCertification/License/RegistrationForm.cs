@@ -8,9 +8,11 @@ namespace Ldl.ServerCertification.License
     /// </summary>
     public class RegistrationForm : Form
     {
-        internal TextBox licenseKeyTB;
-        internal Label messageL;
-        internal Button okB;
+        private System.Windows.Forms.Label promptL;
+        internal System.Windows.Forms.TextBox licenseKeyTB;
+        internal System.Windows.Forms.Label messageL;
+        internal System.Windows.Forms.Button okB;
+        private System.Windows.Forms.Button cancelB;
 
         public RegistrationForm()
         {
@@ -19,38 +21,76 @@ namespace Ldl.ServerCertification.License
 
         private void InitializeComponent()
         {
-            this.licenseKeyTB = new TextBox();
-            this.messageL = new Label();
-            this.okB = new Button();
-            Construct(this, "ユーザー登録", "ライセンスキーを入力してください。", this.licenseKeyTB, this.messageL, this.okB);
-            this.okB.Click += new EventHandler(this.okB_Click);
-        }
+            this.promptL = new System.Windows.Forms.Label();
+            this.licenseKeyTB = new System.Windows.Forms.TextBox();
+            this.messageL = new System.Windows.Forms.Label();
+            this.okB = new System.Windows.Forms.Button();
+            this.cancelB = new System.Windows.Forms.Button();
+            this.SuspendLayout();
+            // 
+            // promptL
+            // 
+            this.promptL.Location = new System.Drawing.Point(12, 12);
+            this.promptL.Name = "promptL";
+            this.promptL.Size = new System.Drawing.Size(360, 20);
+            this.promptL.TabIndex = 0;
+            this.promptL.Text = "ライセンスキーを入力してください。";
+            // 
+            // licenseKeyTB
+            // 
+            this.licenseKeyTB.Location = new System.Drawing.Point(12, 36);
+            this.licenseKeyTB.Name = "licenseKeyTB";
+            this.licenseKeyTB.Size = new System.Drawing.Size(360, 20);
+            this.licenseKeyTB.TabIndex = 1;
+            // 
+            // messageL
+            // 
+            this.messageL.Location = new System.Drawing.Point(12, 62);
+            this.messageL.Name = "messageL";
+            this.messageL.Size = new System.Drawing.Size(360, 60);
+            this.messageL.TabIndex = 2;
+            // 
+            // okB
+            // 
+            this.okB.Location = new System.Drawing.Point(216, 128);
+            this.okB.Name = "okB";
+            this.okB.Size = new System.Drawing.Size(75, 23);
+            this.okB.TabIndex = 3;
+            this.okB.Text = "OK";
+            this.okB.UseVisualStyleBackColor = true;
+            this.okB.Click += new System.EventHandler(this.okB_Click);
+            // 
+            // cancelB
+            // 
+            this.cancelB.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.cancelB.Location = new System.Drawing.Point(297, 128);
+            this.cancelB.Name = "cancelB";
+            this.cancelB.Size = new System.Drawing.Size(75, 23);
+            this.cancelB.TabIndex = 4;
+            this.cancelB.Text = "キャンセル";
+            this.cancelB.UseVisualStyleBackColor = true;
+            // 
+            // RegistrationForm
+            // 
+            this.AcceptButton = this.okB;
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.CancelButton = this.cancelB;
+            this.ClientSize = new System.Drawing.Size(384, 163);
+            this.Controls.Add(this.promptL);
+            this.Controls.Add(this.licenseKeyTB);
+            this.Controls.Add(this.messageL);
+            this.Controls.Add(this.okB);
+            this.Controls.Add(this.cancelB);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "RegistrationForm";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "ユーザー登録";
+            this.ResumeLayout(false);
+            this.PerformLayout();
 
-        /// <summary>
-        /// 案内、キーの欄、メッセージ、OKとキャンセルのボタンからなる画面を作ります。
-        /// </summary>
-        internal static void Construct(Form form, string title, string prompt, Control keyControl, Label messageL, Button okB)
-        {
-            Label promptL = new Label();
-            Button cancelB = new Button();
-            promptL.Text = prompt;
-            promptL.SetBounds(12, 12, 360, 20);
-            keyControl.SetBounds(12, 36, 360, 20);
-            messageL.SetBounds(12, 62, 360, 60);
-            okB.Text = "OK";
-            okB.SetBounds(216, 128, 75, 23);
-            cancelB.Text = "キャンセル";
-            cancelB.DialogResult = DialogResult.Cancel;
-            cancelB.SetBounds(297, 128, 75, 23);
-            form.Text = title;
-            form.ClientSize = new System.Drawing.Size(384, 163);
-            form.FormBorderStyle = FormBorderStyle.FixedDialog;
-            form.MaximizeBox = false;
-            form.MinimizeBox = false;
-            form.StartPosition = FormStartPosition.CenterScreen;
-            form.AcceptButton = okB;
-            form.CancelButton = cancelB;
-            form.Controls.AddRange(new Control[] { promptL, keyControl, messageL, okB, cancelB });
         }
 
         private void okB_Click(object sender, EventArgs e)

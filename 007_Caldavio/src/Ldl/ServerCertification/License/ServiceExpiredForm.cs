@@ -7,32 +7,54 @@ namespace Ldl.ServerCertification.License
     /// </summary>
     public class ServiceExpiredForm : Form
     {
+        private System.Windows.Forms.Label messageL;
+        private System.Windows.Forms.Button okB;
+
         public ServiceExpiredForm(string licenseKey)
         {
-            Construct(this, "サービス期限切れ",
-                string.Format("サービス期限が切れています。\r\n\r\nライセンスキー： {0}", licenseKey));
+            InitializeComponent();
+            this.messageL.Text = string.Format("サービス期限が切れています。\r\n\r\nライセンスキー： {0}", licenseKey);
         }
 
-        /// <summary>
-        /// 文言とOKボタンだけの画面を作ります。
-        /// </summary>
-        internal static void Construct(Form form, string title, string message)
+        private void InitializeComponent()
         {
-            Label messageL = new Label();
-            Button okB = new Button();
-            messageL.Text = message;
-            messageL.SetBounds(12, 12, 360, 80);
-            okB.Text = "OK";
-            okB.DialogResult = DialogResult.OK;
-            okB.SetBounds(297, 98, 75, 23);
-            form.Text = title;
-            form.ClientSize = new System.Drawing.Size(384, 133);
-            form.FormBorderStyle = FormBorderStyle.FixedDialog;
-            form.MaximizeBox = false;
-            form.MinimizeBox = false;
-            form.StartPosition = FormStartPosition.CenterScreen;
-            form.AcceptButton = okB;
-            form.Controls.AddRange(new Control[] { messageL, okB });
+            this.messageL = new System.Windows.Forms.Label();
+            this.okB = new System.Windows.Forms.Button();
+            this.SuspendLayout();
+            // 
+            // messageL
+            // 
+            this.messageL.Location = new System.Drawing.Point(12, 12);
+            this.messageL.Name = "messageL";
+            this.messageL.Size = new System.Drawing.Size(360, 80);
+            this.messageL.TabIndex = 0;
+            // 
+            // okB
+            // 
+            this.okB.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.okB.Location = new System.Drawing.Point(297, 98);
+            this.okB.Name = "okB";
+            this.okB.Size = new System.Drawing.Size(75, 23);
+            this.okB.TabIndex = 1;
+            this.okB.Text = "OK";
+            this.okB.UseVisualStyleBackColor = true;
+            // 
+            // ServiceExpiredForm
+            // 
+            this.AcceptButton = this.okB;
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(384, 133);
+            this.Controls.Add(this.messageL);
+            this.Controls.Add(this.okB);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "ServiceExpiredForm";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "サービス期限切れ";
+            this.ResumeLayout(false);
+
         }
     }
 }
