@@ -39,9 +39,14 @@ namespace Tests
         {
             Caldavio.Bet.Bet bet = new Caldavio.Bet.Bet(DateTime.Today, new RaceLocationContainer(RaceLocationContainer.EnumerationRaceLocation.Tokyo), 11,
                 new TicketTypeContainer(TicketTypeContainer.EnumerationTicketType.Quinella), new Settings());
-            bet.AddTicket(new Caldavio.Bet.BetTicketClass(new JVLinkOperation.NumberCombination.NumberCombination2(1, 2,
-                JVLinkOperation.NumberCombination.NumberCombination2.EnumerationTicketClassification.Quinella, true), 100));
-            Assert.Equal(new[] { "投票エラー", "投票エクスプローラー" }, Sandbox.CloseDialogs(() => bet.BetTickets(false)));
+            // A stake above 990,000 is a batch of its own: three betting windows, then the call returns.
+            foreach (int amount in new[] { 100, 1000000, 100 })
+            {
+                bet.AddTicket(new Caldavio.Bet.BetTicketClass(new JVLinkOperation.NumberCombination.NumberCombination2(1, 2,
+                    JVLinkOperation.NumberCombination.NumberCombination2.EnumerationTicketClassification.Quinella, true), amount));
+            }
+            Assert.Equal(new[] { "投票エラー", "投票エクスプローラー", "投票エラー", "投票エクスプローラー", "投票エラー", "投票エクスプローラー" },
+                Sandbox.CloseDialogs(() => bet.BetTickets(false)));
         }
 
         [Fact]

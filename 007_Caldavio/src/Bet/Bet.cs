@@ -109,13 +109,12 @@ namespace Caldavio.Bet
                     sumOfBetAmounts += tickets[i].BetAmount;
 
                     // The ticket that pushes the total above 990,000 is dropped from this batch
-                    // and becomes the start of the next.
-                    if (sumOfBetAmounts > 990000)
+                    // and becomes the start of the next, unless it is the batch's first: a single
+                    // ticket above 990,000 makes a batch of its own.
+                    if (sumOfBetAmounts > 990000 && ticketLength > 1)
                     {
                         //合計金額が99万を超えるので、単位数-1
                         ticketLength--;
-                        // A single ticket above 990,000 makes the batch empty and ticketStartIndex
-                        // stays the same, so the loop never ends.
                         sumOfBetAmounts -= tickets[i].BetAmount;
 
                         //次の開始行を設定
