@@ -86,6 +86,15 @@ namespace Tests
             Assert.Equal(7, quinella.NumberCombination.LastNumber);
             Assert.Equal(123.4, quinella.Odds.Odds, 6);
             Assert.Equal(15, quinella.FavoriteRanking.FavoriteRanking);
+            Assert.Equal(OddsContainer.EnumerationStatus.NoBet, new WinOddsContainer("06000009").Odds.StatusEnumeration);
+        }
+
+        [Fact]
+        public void HourMinuteTimesParseAndHorsePairsStayApartWithoutSeparator()
+        {
+            Assert.Equal(DateTime.Today.AddHours(15).AddMinutes(40), DateTimeStringContainer.ConvertToDateTime("1540"));
+            Assert.NotEqual(new NumberCombination2(1, 12, NumberCombination2.EnumerationTicketClassification.Quinella, false).NumberCombinationStringWithoutSeparator,
+                new NumberCombination2(11, 2, NumberCombination2.EnumerationTicketClassification.Quinella, false).NumberCombinationStringWithoutSeparator);
         }
 
         [Fact]
@@ -112,6 +121,10 @@ namespace Tests
                     Thread.Sleep(10);
                 }
                 Assert.Equal(DateTime.Now.ToString("yyyy年MM月dd日"), clock.Controls[0].Text);
+            }
+            using (ClockControl.ClockControl clock = new ClockControl.ClockControl())
+            {
+                Assert.True(clock.RefreshTimerEnabled);
             }
         }
     }

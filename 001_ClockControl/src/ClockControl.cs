@@ -10,7 +10,7 @@ namespace ClockControl
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.Label clockDisplay;
         private System.Windows.Forms.Timer refreshTimer;
-        private string displayFormat;
+        private string displayFormat = "yyyy/MM/dd HH:mm:ss";
 
         public ClockControl()
 		{
@@ -47,6 +47,8 @@ namespace ClockControl
             // 
             // refreshTimer
             // 
+            this.refreshTimer.Enabled = true;
+            this.refreshTimer.Interval = 500;
             this.refreshTimer.Tick += new System.EventHandler(this.refreshTimer_Tick);
             // 
             // ClockControl
@@ -154,9 +156,8 @@ namespace ClockControl
 
         private void refreshTimer_Tick(object sender, System.EventArgs e)
         {
-            // Until DisplayFormat is set this is null, and ToString(null) uses the general
-            // date/time pattern. A format string DateTime rejects throws FormatException here on
-            // every tick.
+            // Set to null, DisplayFormat makes ToString use the general date/time pattern. A
+            // format string DateTime rejects throws FormatException here on every tick.
             this.clockDisplay.Text = System.DateTime.Now.ToString( this.displayFormat );
         }
 

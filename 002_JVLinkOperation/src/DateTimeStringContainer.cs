@@ -26,7 +26,7 @@ namespace JVLinkOperation
 		/// <summary>
 		/// 相当時刻文字列長(時分)
 		/// </summary>
-		public const int DATETIMESTRING_SHORTTIMEONLY_LENGTH = 6;
+		public const int DATETIMESTRING_SHORTTIMEONLY_LENGTH = 4;
 		#endregion
 
 		/// <summary>
@@ -94,11 +94,10 @@ namespace JVLinkOperation
 				minute = Convert.ToInt32(dateTimeString.Substring(2, 2));
 				second = Convert.ToInt32(dateTimeString.Substring(4, 2));
 			}
-			// (4) 6桁の場合は文字列をそれぞれ部分にわけます
+			// (4) 4桁の場合は文字列をそれぞれ部分にわけます
 			else if(dateTimeString.Length == DATETIMESTRING_SHORTTIMEONLY_LENGTH)
 			{
-				// Both 6-character constants are equal, and the HHmmss branch above is tested
-				// first, so this HHmm branch never runs.
+				// 4 characters is read as HHmm.
 				hour   = Convert.ToInt32(dateTimeString.Substring(0, 2));
 				minute = Convert.ToInt32(dateTimeString.Substring(2, 2));
 			}

@@ -238,10 +238,10 @@ namespace JVLinkOperation.NumberCombination
     {
       get
       {
-        if (ticketClassificationEnumeration == EnumerationTicketClassification.BracketQuinella)
+        if (ticketClassificationEnumeration != EnumerationTicketClassification.BracketQuinella)
         {
-          // Bracket quinella pads each number to two digits (1, 2 gives "0102"), while other
-          // classifications are not padded (1, 2 gives "12").
+          // Horse numbers run to 18, so each is padded to two digits (1, 12 gives "0112" and
+          // 11, 2 gives "1102"); one-digit bracket numbers are not padded (1, 2 gives "12").
           return this.firstNumber.ToString("00") + this.lastNumber.ToString("00");
         }
         else

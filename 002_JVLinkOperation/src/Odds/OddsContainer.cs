@@ -68,11 +68,11 @@ namespace JVLinkOperation.Odds
 			string oddsString)
 		{
 			double
-				odds;
+				odds = 0;
 
-			// On success the status is Normal; on failure TryParse leaves odds at 0, so every
-			// other status ends up with 0.0.
-			if (double.TryParse(oddsString, out odds))
+			// An all-zero text ("0000") is NoBet and any other number Normal; every other status
+			// ends up with 0.0.
+			if (oddsString != new string('0', oddsString.Length) && double.TryParse(oddsString, out odds))
 			{
 				this.statusEnumeration = EnumerationStatus.Normal;
 			}

@@ -77,8 +77,8 @@ namespace JVLinkOperation.Odds
 			// bytes, so the two agree only when every character encodes to one byte.
 			if (data.Length != DATA_LENGTH)
 			{
-				string.Format("指定されたdataの長さが規定値{0}に一致しません。指定されたdata：{1}", DATA_LENGTH, data);
-				throw new Exceptions.DataLengthNotMatchException();
+				throw new Exceptions.DataLengthNotMatchException(
+					string.Format("指定されたdataの長さが規定値{0}に一致しません。指定されたdata：{1}", DATA_LENGTH, data));
 			}
 
 			int
