@@ -125,9 +125,9 @@ namespace AnalysisResultOutputOperation.XML
 		{
 			AnalysisResult analysisResult = null;
 			DataContractSerializer serializer = new DataContractSerializer(typeof(AnalysisResult));
-			// FileMode.Open with the default sharing lets other readers in but not writers while
-			// the file is read.
-			using (FileStream stream = new FileStream(analysisResultOutputFilePath, FileMode.Open))
+			// The file is opened for reading only, so a read-only file loads; the default sharing
+			// lets other readers in but not writers while the file is read.
+			using (FileStream stream = new FileStream(analysisResultOutputFilePath, FileMode.Open, FileAccess.Read))
 			{
 				try
 				{
