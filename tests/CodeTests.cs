@@ -52,6 +52,9 @@ namespace Tests
             NumberCombination2Class pair = new NumberCombination2Class("04-03", NumberCombination2Class.EnumerationTicketClassification.Quinella, true);
             Assert.Equal(3, pair.FirstNumber);
             Assert.Equal(4, pair.LastNumber);
+            Assert.True(pair.IsSorted);
+            Assert.True(new NumberCombination3Class("5-1-3", true).IsSorted);
+            Assert.Equal("1103", new NumberCombination2Class(11, 3, NumberCombination2Class.EnumerationTicketClassification.Quinella, false).NumberCombinationStringWithoutSeparator);
             Assert.Throws<NumberCombination2Class.Exceptions.NumberStringLengthInvalidException>(
                 () => new NumberCombination2Class("0304", NumberCombination2Class.EnumerationTicketClassification.Quinella, true));
             Assert.Throws<NumberCombination2Class.Exceptions.NumberInvalidException>(

@@ -68,6 +68,13 @@ namespace Tests
             race.Download();
             Assert.Equal(new[] { "RACE_" + Stamp(1, 9) + ".txt" }, Array.ConvertAll(Directory.GetFiles(Sandbox.JVData), Path.GetFileName));
             Assert.Equal(1800, race.RADate.GetRARaceLocation(new RaceLocationContainer(Location.Nakayama)).RAs[0].Distance);
+
+            Sandbox.ServeJVData(new[] { "RCVN_" + Stamp(1, 9) + ".txt", JVRecords.Plain("UM", RaceDate, 1887), JVRecords.KS("01126", "戸崎　圭太", "19800811", "19980301") },
+                new[] { "RCVN_" + Stamp(1, 10) + ".txt" });
+            RCOVClass rcov = new RCOVClass(RaceDate);
+            rcov.Download();
+            Assert.Single(rcov.UMs);
+            Assert.Single(rcov.KSs);
         }
 
         [Fact]
@@ -137,11 +144,11 @@ namespace Tests
         }
 
         [Fact]
-        public void O1ListsRunningHorsesByOddsThenTheScratchedHorse()
+        public void O1ListsRunningHorsesByOddsThenScratchedAndUnbackedOnes()
         {
-            Caldavio.O1.O1Class o1 = new Caldavio.O1.O1Class(JVRecords.Odds("O1", RaceDate, 5, 11, RaceDate.ToString("MMdd") + "1000", 3, 0,
-                "01------", 1, "02003502", 2, "03002101"));
-            Assert.Equal(new[] { 3, 2, 1 }, o1.WinOddsArray.Cast<WinOddsClass>().Select(w => w.HorseNumber).ToArray());
+            Caldavio.O1.O1Class o1 = new Caldavio.O1.O1Class(JVRecords.Odds("O1", RaceDate, 5, 11, RaceDate.ToString("MMdd") + "1000", 4, 0,
+                "01------", 1, "02003502", 2, "03002101", 3, "04000004"));
+            Assert.Equal(new[] { 3, 2, 1, 4 }, o1.WinOddsArray.Cast<WinOddsClass>().Select(w => w.HorseNumber).ToArray());
         }
 
         [Fact]

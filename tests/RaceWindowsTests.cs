@@ -128,15 +128,25 @@ namespace Tests
         [Fact]
         public void SmallFieldHidesBracketListsAndMissingOddsShowTheMessage()
         {
-            SaveRace(8);
+            SaveRace(6);
+            mainForm.Settings.Setting.BetSetting.DoMoreTicketsAdd = true;
             mainForm.OpenRace();
-            RaceAnalysisForm withoutOdds = OpenChild<RaceAnalysisForm>(mainForm.RaceDetailsForm.analysisB);
+            RaceDetailsForm details = mainForm.RaceDetailsForm;
+            RaceAnalysisForm withoutOdds = OpenChild<RaceAnalysisForm>(details.analysisB);
             Assert.True(HasText(withoutOdds, "オッズが取得できませんでした"));
 
-            mainForm.RaceDetailsForm.oddsB.PerformClick();
-            RaceAnalysisForm small = OpenChild<RaceAnalysisForm>(mainForm.RaceDetailsForm.analysisB);
+            details.oddsB.PerformClick();
+            RaceAnalysisForm small = OpenChild<RaceAnalysisForm>(details.analysisB);
             Assert.False(small.listView1.Visible);
             Assert.False(small.listView2.Visible);
+            string[] quinellas = mainForm.RaceBetForm.ticketDGVs[1].Rows.Cast<DataGridViewRow>().Select(row => (string)row.Cells[1].Value).ToArray();
+            Assert.Equal(15, quinellas.Distinct().Count());
+            Assert.Equal(15, quinellas.Length);
+
+            mainForm.OpenRace();
+            withoutOdds.Close();
+            small.Close();
+            details.oddsB.PerformClick();
         }
 
         [Fact]

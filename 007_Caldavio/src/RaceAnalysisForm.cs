@@ -383,9 +383,9 @@ namespace Caldavio
             // イベントハンドラを解除
             if (mainForm != null)
             {
-                // The handler is removed from the main form's RaceDetailsForm rather than from the
-                // stored field, which is cleared a few lines below. ReleaseEvents ignores null.
-                ReleaseEvents(mainForm.RaceDetailsForm);
+                // The handler is removed from the race details form it was added to in the
+                // constructor, before that field is cleared a few lines below.
+                ReleaseEvents(raceDetailsForm);
             }
             // イベントの解除
             ReloadRaceBetEvent = null;
@@ -1696,7 +1696,8 @@ namespace Caldavio
 			{
                 // The loop stops either at the end of the list or at the first odds-bearing row
                 // beyond the cap. That row's index is where the extended list starts, so the first
-                // extended entry is the row that did not fit.
+                // extended entry is the row that did not fit; when every row fit, it starts past
+                // the end.
                 lastIndex = ii;
 				// 分析結果
                 AnalysisResultClass resultInfo = new AnalysisResultClass();
@@ -1731,14 +1732,14 @@ namespace Caldavio
 			quinellaAnalysisExpandedResults = new ArrayList();
 
             // 拡張の開始位置
-            int item_s = lastIndex;
+            int item_s = resultCounter > maximum ? lastIndex : lastIndex + 1;
             // 拡張の終了位置
             int item_e_limit = 99;
             resultCounter = 0;
             // With an empty list, item_e is -1 and the method returns with the extended list
             // empty.
             int item_e = listView3.Items.Count - 1;
-            // Extended candidates cover list positions lastIndex through 99, clamped to the last
+            // Extended candidates cover list positions item_s through 99, clamped to the last
             // row. Because listView3 holds at most 48 rows, the clamp always applies here.
             if (item_e < item_s)
             {
@@ -2333,7 +2334,7 @@ namespace Caldavio
 			for (int ii = 0; ii < listView1.Items.Count; ii++)
 			{
                 // This records where the first-pass loop stopped, so the extended pass can start
-                // from it.
+                // from it, or past it when every row fit.
                 lastIndex = ii;
 				// 分析結果
                 AnalysisResultClass resultInfo = new AnalysisResultClass();
@@ -2365,16 +2366,16 @@ namespace Caldavio
 			bracketQuinellaAnalysisExpandedResults = new ArrayList();
 
             // 拡張の開始位置
-            int item_s = lastIndex;
+            int item_s = resultCounter > maximum ? lastIndex : lastIndex + 1;
             // 拡張の終了位置
             int item_e_limit = 35;
             resultCounter = 0;
             // An empty list returns before the pattern is computed, so Pattern keeps the "AAA" set
             // at the start.
             int item_e = listView1.Items.Count - 1;
-            // The extended range runs from lastIndex to 35, clamped to the last row. With at most
+            // The extended range runs from item_s to 35, clamped to the last row. With at most
             // 24 rows, the clamp always applies.
-            if (item_e < item_s)
+            if (item_e < 0)
             {
                 // 項目がない
                 return;
@@ -2615,7 +2616,7 @@ namespace Caldavio
             int lastIndex = 0;
 
             // This loop stops at the 16th odds-bearing row, and lastIndex keeps that position for
-            // the extended pass.
+            // the extended pass; when every row fits, that pass starts past the last row.
             for (int ii = 0; ii < exactaTempListView.Items.Count; ii++)
             {
                 lastIndex = ii;
@@ -2648,12 +2649,12 @@ namespace Caldavio
             exactaAnalysisExpandedResults = new ArrayList();
 
             // 拡張の開始位置
-            int item_s = lastIndex;
+            int item_s = resultMetCounter > maximum ? lastIndex : lastIndex + 1;
             // 拡張の終了位置
             int item_e_limit = 149;
             resultMetCounter = 0;
-            // The extended range runs from lastIndex to 149, clamped to the last row. An empty
-            // list returns here.
+            // The extended range runs from item_s to 149, clamped to the last row. An empty list,
+            // or one that fit whole, returns here.
             int item_e = exactaTempListView.Items.Count - 1;
             if (item_e < item_s)
             {
@@ -2791,7 +2792,8 @@ namespace Caldavio
             // 最後に見た項目位置
             int lastIndex = 0;
 
-            // lastIndex ends on the row that overflowed the cap, or on the last row.
+            // lastIndex ends on the row that overflowed the cap, or on the last row, which is
+            // then already a candidate.
             for (int ii = 0; ii < trioTempListView.Items.Count; ii++)
             {
                 lastIndex = ii;
@@ -2825,12 +2827,12 @@ namespace Caldavio
             trioAnalysisExpandedResults = new ArrayList();
 
             // 拡張の開始位置
-            int item_s = lastIndex;
+            int item_s = resultMetCounter > maximum ? lastIndex : lastIndex + 1;
             // 拡張の終了位置
             int item_e_limit = 249;
             resultMetCounter = 0;
-            // The extended range runs from lastIndex to 249, clamped to the last row. An empty
-            // list returns here.
+            // The extended range runs from item_s to 249, clamped to the last row. An empty list,
+            // or one that fit whole, returns here.
             int item_e = trioTempListView.Items.Count - 1;
             if (item_e < item_s)
             {

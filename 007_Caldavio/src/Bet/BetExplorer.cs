@@ -194,6 +194,12 @@ namespace Caldavio.Bet
 
         private void webView21_CoreWebView2InitializationCompleted(object sender, CoreWebView2InitializationCompletedEventArgs e)
         {
+            if (!e.IsSuccess)
+            {
+                this.SetCautionLabel("投票処理は中断されました。", CautionLabelTypes.Interrupted);
+                MessageBox.Show("ブラウザを初期化できませんでした。\r\n投票処理を中断しました。", "投票エラー", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             SetCautionLabel("投票処理中です。操作せずにお待ちください。", CautionLabelTypes.Running);
             webView21.CoreWebView2.NavigationCompleted += INETPage_NavigationCompleted;
             this.SetProgressStatus(ProgressingStatusTypes.Processing);

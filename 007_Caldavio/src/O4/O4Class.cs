@@ -288,11 +288,12 @@ namespace Caldavio.O4
             try
             {
                 // The 11-byte total is scaled by 100. For example, 00000000250 becomes 25000. If
-                // the conversion fails, the previous value remains.
+                // the conversion fails, the total is 0, not the previous record's.
                 exactaBetAmount = Convert.ToInt64(extractTool.Extract(4019, 11)) * 100;
             }
             catch
             {
+                exactaBetAmount = 0;
             }
 
             // Entries are sorted after they are all added, so the list order comes from the

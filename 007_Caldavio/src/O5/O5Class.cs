@@ -293,11 +293,12 @@ namespace Caldavio.O5
             {
                 // This reads the 11-byte field right after the last slot, at byte 12281, and
                 // scales it by 100. For example, 00000012345 becomes 1234500. If the conversion
-                // fails, the previous value remains.
+                // fails, the total is 0, not the previous record's.
                 trioBetAmount = Convert.ToInt64(extractTool.Extract(12281, 11)) * 100;
             }
             catch
             {
+                trioBetAmount = 0;
             }
 
             // Sorting runs after all entries are added, so slots are listed in comparer order

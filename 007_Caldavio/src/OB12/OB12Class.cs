@@ -149,12 +149,12 @@ namespace Caldavio.OB12
                 throw new Exceptions.OutOfDownloadTimeSpanException(message);
             }
 
-            // Only the HR collection is reset. RA and SE keep their earlier values unless a
-            // matching record replaces them during this download.
-            this.hrs = new HR.HRCollectionClass(this.raceDate);
-
             while (true)
             {
+                // Only the HR collection is reset, on each pass, so a retry does not add the
+                // records read before it again. RA and SE keep their earlier values unless a
+                // matching record replaces them during this download.
+                this.hrs = new HR.HRCollectionClass(this.raceDate);
                 JVDTLabLib.JVLinkClass jvLink = new JVDTLabLib.JVLinkClass();
                 bool retry = false;
 
@@ -188,8 +188,7 @@ namespace Caldavio.OB12
                         catch (JVExceptions.Exception.JVRead.DownloadedFileDataInvalidException)
                         {
                             // A file that reads back invalid is deleted and the session is
-                            // reopened. HR records added before the failure stay in the
-                            // collection, so they can be added again on the retry.
+                            // reopened.
                             int fileDeleteResult = jvLink.JVFiledelete(stPath);
                             JVExceptions.JVExceptionClass.VerifyReturnCode(JVExceptions.JVExceptionClass.EnumerationMethodType.JVFiledelete, fileDeleteResult);
                             retry = true;

@@ -51,8 +51,7 @@ namespace Caldavio.RA
         }
         /// <summary>
         /// Uses the slot of a venue with the same code if one exists, otherwise the first free
-        /// slot. A fourth new venue leaves index at -1, and the array access then throws
-        /// IndexOutOfRangeException instead of StructureInvalidException.
+        /// slot. A fourth new venue leaves index at -1 and throws StructureInvalidException.
         /// </summary>
         public void Insert(RAClass ra)
         {
@@ -71,6 +70,10 @@ namespace Caldavio.RA
                 {
                     index = i;
                 }
+            }
+            if(index==-1)
+            {
+                throw new Exceptions.StructureInvalidException();
             }
             if(raLocations[index]==null)
             {

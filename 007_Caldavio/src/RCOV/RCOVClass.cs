@@ -111,16 +111,15 @@ namespace Caldavio.RCOV
                 throw new Exceptions.OutOfDownloadTimeSpanException(message);
             }
 
-            // Cleared once before the retry loop, so records inserted before a retry stay and can
-            // be inserted again on the next pass.
-            ClearUM();
-            ClearKS();
             int readFileCount;
             int downloadFileCount;
             string lastFileTimeStamp;
             bool retry;
             do
             {
+                // Cleared on each pass, so a retry does not insert the records read before it again.
+                ClearUM();
+                ClearKS();
                 retry = false;
                 readFileCount = 0;
                 downloadFileCount = 0;

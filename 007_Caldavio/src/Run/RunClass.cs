@@ -34,6 +34,8 @@ namespace Caldavio.Run
             if (Directory.Exists(dataFolderPath))
             {
                 string oldFolderPath;
+                // Stays true only while every file is in its new folder, copied now or before.
+                bool allCopied = true;
                 oldFolderPath = System.IO.Path.Combine(dataFolderPath, "o1");
                 string newFolderPath_O1 = Ldl.Path.PathsClass.Folders.O1;
                 if (Directory.Exists(oldFolderPath))
@@ -46,13 +48,13 @@ namespace Caldavio.Run
                         try
                         {
                             // overwrite is false, so a file already present in the new folder
-                            // wins; the copy throws and the empty catch skips it, keeping the
-                            // newer data.
+                            // wins; the copy throws and the catch skips it, keeping the newer
+                            // data.
                             File.Copy(filePath, newFilePath, false);
                         }
                         catch
                         {
-
+                            allCopied &= File.Exists(newFilePath);
                         }
                     }
                 }
@@ -71,7 +73,7 @@ namespace Caldavio.Run
                         }
                         catch
                         {
-
+                            allCopied &= File.Exists(newFilePath);
                         }
                     }
                 }
@@ -90,7 +92,7 @@ namespace Caldavio.Run
                         }
                         catch
                         {
-
+                            allCopied &= File.Exists(newFilePath);
                         }
                     }
                 }
@@ -109,7 +111,7 @@ namespace Caldavio.Run
                         }
                         catch
                         {
-
+                            allCopied &= File.Exists(newFilePath);
                         }
                     }
                 }
@@ -128,7 +130,7 @@ namespace Caldavio.Run
                         }
                         catch
                         {
-
+                            allCopied &= File.Exists(newFilePath);
                         }
                     }
                 }
@@ -148,7 +150,7 @@ namespace Caldavio.Run
                         }
                         catch
                         {
-
+                            allCopied &= File.Exists(newFilePath);
                         }
                     }
                 }
@@ -168,7 +170,7 @@ namespace Caldavio.Run
                         }
                         catch
                         {
-
+                            allCopied &= File.Exists(newFilePath);
                         }
                     }
                 }
@@ -188,7 +190,7 @@ namespace Caldavio.Run
                         }
                         catch
                         {
-
+                            allCopied &= File.Exists(newFilePath);
                         }
                     }
                 }
@@ -208,17 +210,20 @@ namespace Caldavio.Run
                         }
                         catch
                         {
-
+                            allCopied &= File.Exists(newFilePath);
                         }
                     }
                 }
 
                 try
                 {
-                    // Runs even if some copies failed above, so any file that could not be copied
-                    // is lost with the old folder. The empty catch leaves the folder in place if
-                    // it is locked, and the migration repeats on the next start.
-                    Directory.Delete(dataFolderPath, true);
+                    // Skipped when a file could not be copied, so it is not lost with the old
+                    // folder. The empty catch leaves the folder in place if it is locked; either
+                    // way the migration repeats on the next start.
+                    if (allCopied)
+                    {
+                        Directory.Delete(dataFolderPath, true);
+                    }
                 }
                 catch
                 {

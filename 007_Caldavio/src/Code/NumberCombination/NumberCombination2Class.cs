@@ -133,8 +133,7 @@ namespace Caldavio.Code.NumberCombination
                 throw new Exceptions.NumberInvalidException(exceptionMessage);
             }
 
-            // The isSorted field is never set here, so IsSorted stays false even when the numbers
-            // are reordered.
+            this.isSorted = isSorted;
             if (isSorted == true)
             {
                 //昇順に並び変えをする
@@ -187,9 +186,9 @@ namespace Caldavio.Code.NumberCombination
         {
             get
             {
-                // Brackets are padded to two digits each (1 and 3 give "0103"), horse numbers are
-                // not (1 and 13 give "113", 11 and 3 give "113" too).
-                if (this.ticketClassificationEnumeration == EnumerationTicketClassification.BracketQuinella)
+                // Horse numbers are padded to two digits each (1 and 13 give "0113", 11 and 3 give
+                // "1103"), one-digit brackets are not (1 and 3 give "13").
+                if (this.ticketClassificationEnumeration != EnumerationTicketClassification.BracketQuinella)
                     return firstNumber.ToString("00") + lastNumber.ToString("00");
                 else
                     return firstNumber.ToString() + lastNumber.ToString();

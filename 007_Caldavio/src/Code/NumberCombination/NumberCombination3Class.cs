@@ -109,7 +109,7 @@ namespace Caldavio.Code.NumberCombination
             // Duplicates are not rejected, so "3-3-5" is accepted.
             int[] convertArray = new int[3] { firstNumber, secondNumber, thirdNumber };
 
-            // The isSorted field is never assigned, so IsSorted always reads false.
+            this.isSorted = isSorted;
             if (isSorted == true)
             {
                 //昇順に並び変えをする

@@ -80,10 +80,9 @@ namespace Caldavio.Code.Odds
 		{
 			// 例外をﾁｪｯｸ
 			if (data.Length != DATA_LENGTH) {
-				// This message is never used, and the exception is thrown with the default text.
 				string message = string.Format("指定されたdataの長さが規定値{0}に一致しません。指定されたdata：{1}",
 					DATA_LENGTH, data);
-				throw new Exceptions.DataLengthNotMatchException();
+				throw new Exceptions.DataLengthNotMatchException(message);
 			}
 
 			// 各値初期化

@@ -60,15 +60,15 @@ namespace Caldavio.Code.Odds
 				odds = odds/10;
 				this.odds = odds;
 
-				// A field made entirely of zeros parses successfully, so it is marked Normal with
-				// odds 0. It never reaches the NoBet branch below.
-				statusEnumeration = EnumerationStatus.Normal;
+				// A field made entirely of zeros parses successfully as odds 0, which marks no
+				// votes (NoBet).
+				statusEnumeration = odds == 0 ? EnumerationStatus.NoBet : EnumerationStatus.Normal;
 			}
 				//おっず取れん
 			catch
 			{
 				// This is reached only when the parse fails. Each status is recognised by the
-				// whole field being filled with one fill character.
+				// whole field being filled with one fill character; zeros parse above.
 				if (oddsString == new string('0', oddsString.Length))
 				{
 					statusEnumeration = EnumerationStatus.NoBet;

@@ -67,10 +67,8 @@ namespace Caldavio.Code.Odds
             // 3 ranking characters.
             if (data.Length != DATA_LENGTH)
             {
-                // This formatted message is built but never passed on, so the thrown exception
-                // carries only its default MESSAGE.
                 string exceptionMessage = string.Format("指定されたdataの長さが規定値{0}に一致しません。指定されたdata：{1}", DATA_LENGTH, data);
-                throw new Exceptions.DataLengthNotMatchException();
+                throw new Exceptions.DataLengthNotMatchException(exceptionMessage);
             }
 
             var numberCombination = new NumberCombination3Class();

@@ -66,9 +66,8 @@ namespace Caldavio.Code.Odds
             // for ranking.
             if (data.Length != DATA_LENGTH)
             {
-                // This message is never used; the exception carries its default MESSAGE.
                 string exceptionMessage = string.Format("指定されたdataの長さが規定値{0}に一致しません。指定されたdata：{1}", DATA_LENGTH, data);
-                throw new Exceptions.DataLengthNotMatchException();
+                throw new Exceptions.DataLengthNotMatchException(exceptionMessage);
             }
 
             // Stays 0 when the horse number bytes do not parse.

@@ -70,7 +70,7 @@ namespace Caldavio.Code.Refunds
 			if (data.Length != DATA_LENGTH)
 			{
 				string message = string.Format("指定されたdataの長さが規定値{0}に一致しません。指定されたdata：{1}", DATA_LENGTH, data);
-				throw new BracketQuinellaRefundClass.Exceptions.DataLengthNotMatchException();
+				throw new BracketQuinellaRefundClass.Exceptions.DataLengthNotMatchException(message);
 			}
 
 			// Defaults are prepared first, so a field that fails to parse is left empty or zero

@@ -70,7 +70,7 @@ namespace Caldavio.Code.Refunds
 			if (data.Length != DATA_LENGTH)
 			{
 				string message = string.Format("指定されたdataの長さが規定値{0}に一致しません。指定されたdata：{1}", DATA_LENGTH, data);
-				throw new ExactaRefundClass.Exceptions.DataLengthNotMatchException();
+				throw new ExactaRefundClass.Exceptions.DataLengthNotMatchException(message);
 			}
 
 			// If a field is blank or non-numeric, its try block swallows the error and the field

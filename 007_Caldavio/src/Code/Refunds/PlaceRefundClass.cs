@@ -70,7 +70,7 @@ namespace Caldavio.Code.Refunds
 			if (data.Length != DATA_LENGTH)
 			{
 				string message = string.Format("指定されたdataの長さが規定値{0}に一致しません。指定されたdata：{1}", DATA_LENGTH, data);
-				throw new PlaceRefundClass.Exceptions.DataLengthNotMatchException();
+				throw new PlaceRefundClass.Exceptions.DataLengthNotMatchException(message);
 			}
 
 			// Each field defaults to 0, so a field that fails to parse reads as 0 rather than

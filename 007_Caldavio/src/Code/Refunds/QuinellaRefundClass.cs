@@ -72,7 +72,7 @@ namespace Caldavio.Code.Refunds
 			if (data.Length != DATA_LENGTH)
 			{
 				string message = string.Format("指定されたdataの長さが規定値{0}に一致しません。指定されたdata：{1}", DATA_LENGTH, data);
-				throw new QuinellaRefundClass.Exceptions.DataLengthNotMatchException();
+				throw new QuinellaRefundClass.Exceptions.DataLengthNotMatchException(message);
 			}
 
 			// If the horse numbers fail to parse, this empty combination is kept instead of null.

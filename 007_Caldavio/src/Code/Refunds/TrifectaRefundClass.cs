@@ -72,11 +72,9 @@ namespace Caldavio.Code.Refunds
 		{
 			// 例外をﾁｪｯｸ
 			if (data.Length != DATA_LENGTH) {
-				// This message is built but never passed on, so the thrown exception carries only
-				// the default MESSAGE.
 				string message = string.Format("指定されたdataの長さが規定値{0}に一致しません。指定されたdata：{1}",
 					DATA_LENGTH, data);
-				throw new Exceptions.DataLengthNotMatchException();
+				throw new Exceptions.DataLengthNotMatchException(message);
 			}
 
 			// 各値初期化

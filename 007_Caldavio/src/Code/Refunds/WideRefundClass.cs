@@ -73,7 +73,7 @@ namespace Caldavio.Code.Refunds
 			if (data.Length != DATA_LENGTH) {
 				string message = string.Format("指定されたdataの長さが規定値{0}に一致しません。指定されたdata：{1}",
 					DATA_LENGTH, data);
-				throw new Exceptions.DataLengthNotMatchException();
+				throw new Exceptions.DataLengthNotMatchException(message);
 			}
 
 			// 各値初期化
