@@ -27,7 +27,7 @@ namespace JVLinkOperation
 			// count. Row 0 and row 4 never move.
 			int[] maximumRangeArry = { 4, 16 };
 			//ループ回数決定
-			for (int minimumMaximumCounter = 0, loop1 = minimumMaximumCounter + 2; minimumMaximumCounter < loop1; minimumMaximumCounter++)
+			for (int minimumMaximumCounter = 0; minimumMaximumCounter < minimumRangeArry.Length; minimumMaximumCounter++)
 			{
 				//入れ替えの下限値と上限値を決定
 				int min = minimumRangeArry[minimumMaximumCounter];
@@ -42,7 +42,7 @@ namespace JVLinkOperation
 					if (min < max)                     
 					{
 						//ListViewItemの入れ替えにより順位付けが多様になるため、50回ランダム処理を行います
-						for (int loop2 = 50, rotationCounter = 0; rotationCounter < loop2; rotationCounter++)                   
+						for (int rotationCounter = 0; rotationCounter < 50; rotationCounter++)                   
 						{
 							// The upper bound of Next is exclusive, so the item at max never
 							// moves.

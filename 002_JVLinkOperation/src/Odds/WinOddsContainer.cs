@@ -213,7 +213,7 @@ namespace JVLinkOperation.Odds
 				/// 空のオブジェクトを生成します。
 				/// </summary>
 				public DataLengthNotMatchException()
-					: base("データ長が規定値と一致しません。")
+					: base(MESSAGE)
 				{
 				}
 

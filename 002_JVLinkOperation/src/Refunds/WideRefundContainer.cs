@@ -227,7 +227,7 @@ namespace JVLinkOperation.Refunds
 				/// 空のオブジェクトを生成します。
 				/// </summary>
 				public DataLengthNotMatchException()
-					: base("データ長が規定値と一致しません。")
+					: base(MESSAGE)
 				{
 				}
 

@@ -19,8 +19,7 @@ namespace JVLinkOperation.Extract
 
     public ExtractOperation(string buffer)
     {
-      byte[] bytes = Encoding.GetEncoding("Shift-JIS").GetBytes(buffer);
-      this.bytes = bytes;
+      this.bytes = Encoding.GetEncoding("Shift-JIS").GetBytes(buffer);
     }
 
     /// <summary>
