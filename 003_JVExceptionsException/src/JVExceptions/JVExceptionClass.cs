@@ -15,13 +15,13 @@ using JVExceptions.Exception.JVSetUIProperties;
 namespace JVExceptions
 {
     /// <summary>
-    /// Maps a feed client return code, tagged with the operation that produced it, to a typed
+    /// Maps a JV-Link return code, tagged with the operation that produced it, to a typed
     /// exception. It can also hold that pair as a plain value.
     /// </summary>
     public class JVExceptionClass
     {
         /// <summary>
-        /// Names the client operation a return code came from. The same negative number means
+        /// Names the JV-Link operation a return code came from. The same negative number means
         /// different things per operation, so the code alone cannot pick the exception.
         /// </summary>
         public enum EnumerationMethodType
@@ -81,16 +81,14 @@ namespace JVExceptions
         {
             switch (methodTypeEnumeration)
             {
-                // JVInit codes are matched by literal value, because no constants for them are
-                // shown alongside.
                 case EnumerationMethodType.JVInit:
                     switch (returnCode)
                     {
-                        case -101:
+                        case JVExceptions.Exception.JVInit.SIDUndefinedException.returnCode:
                             throw new JVExceptions.Exception.JVInit.SIDUndefinedException();
-                        case -102:
+                        case JVExceptions.Exception.JVInit.SIDLengthInvalidException.returnCode:
                             throw new JVExceptions.Exception.JVInit.SIDLengthInvalidException();
-                        case -103:
+                        case JVExceptions.Exception.JVInit.SIDInvalidException.returnCode:
                             throw new JVExceptions.Exception.JVInit.SIDInvalidException();
                     }
                 	// A JVInit code outside -101 to -103 reaches here and returns without
@@ -144,56 +142,53 @@ namespace JVExceptions
                         // -1 means no matching data and -2 means the user cancelled the setup
                         // dialog. Both are thrown like errors, so a caller that treats them as
                         // normal outcomes must catch them.
-                        case -1:
+                        case JVExceptions.Exception.JVOpen.DataNotFoundException.returnCode:
                             throw new JVExceptions.Exception.JVOpen.DataNotFoundException();
-                        case -2:
+                        case JVExceptions.Exception.JVOpen.SetupDialogCanceledException.returnCode:
                             throw new JVExceptions.Exception.JVOpen.SetupDialogCanceledException();
-                        case -111:
+                        case JVExceptions.Exception.JVOpen.DataSpecParameterInvalidException.returnCode:
                             throw new JVExceptions.Exception.JVOpen.DataSpecParameterInvalidException();
-                        case -112:
+                        case JVExceptions.Exception.JVOpen.FromTimeParameterInvalidException.returnCode:
                             throw new JVExceptions.Exception.JVOpen.FromTimeParameterInvalidException();
-                        case -114:
+                        case JVExceptions.Exception.JVOpen.KeyParameterInvalidException.returnCode:
                             throw new JVExceptions.Exception.JVOpen.KeyParameterInvalidException();
-                        case -115:
+                        case JVExceptions.Exception.JVOpen.OptionParameterInvalidException.returnCode:
                             throw new JVExceptions.Exception.JVOpen.OptionParameterInvalidException();
-                        case -116:
+                        case JVExceptions.Exception.JVOpen.DataSpecOrOptionInvalidException.returnCode:
                             throw new JVExceptions.Exception.JVOpen.DataSpecOrOptionInvalidException();
-                        case -201:
+                        case JVExceptions.Exception.JVOpen.JVInitNotExecuteException.returnCode:
                             throw new JVExceptions.Exception.JVOpen.JVInitNotExecuteException();
-                        case -202:
+                        case JVExceptions.Exception.JVOpen.JVCloseNotExecuteException.returnCode:
                             throw new JVExceptions.Exception.JVOpen.JVCloseNotExecuteException();
-                        case -211:
+                        case JVExceptions.Exception.JVOpen.RegistryInvalidException.returnCode:
                             throw new JVExceptions.Exception.JVOpen.RegistryInvalidException();
-                        case -301:
+                        case JVExceptions.Exception.JVOpen.CertificationErrorException.returnCode:
                             throw new JVExceptions.Exception.JVOpen.CertificationErrorException();
-                        case -302:
+                        case JVExceptions.Exception.JVOpen.ServiceKeyExpiredException.returnCode:
                             throw new JVExceptions.Exception.JVOpen.ServiceKeyExpiredException();
-                        case -303:
+                        case JVExceptions.Exception.JVOpen.ServiceKeyNotSetException.returnCode:
                             throw new JVExceptions.Exception.JVOpen.ServiceKeyNotSetException();
-                        case -401:
+                        case JVExceptions.Exception.JVOpen.JVLinkInternalErrorException.returnCode:
                             throw new JVExceptions.Exception.JVOpen.JVLinkInternalErrorException();
-                        case -411:
+                        case JVExceptions.Exception.JVOpen.ServerNotFoundErrorException.returnCode:
                             throw new JVExceptions.Exception.JVOpen.ServerNotFoundErrorException();
-                        case -412:
+                        case JVExceptions.Exception.JVOpen.ServerForbiddenErrorException.returnCode:
                             throw new JVExceptions.Exception.JVOpen.ServerForbiddenErrorException();
-                        case -413:
+                        case JVExceptions.Exception.JVOpen.ServerOtherErrorException.returnCode:
                             throw new JVExceptions.Exception.JVOpen.ServerOtherErrorException();
-                        case -421:
+                        case JVExceptions.Exception.JVOpen.ServerNotRespondException.returnCode:
                             throw new JVExceptions.Exception.JVOpen.ServerNotRespondException();
-                        case -431:
+                        case JVExceptions.Exception.JVOpen.ServerApplicationInternalErrorException.returnCode:
                             throw new JVExceptions.Exception.JVOpen.ServerApplicationInternalErrorException();
-                        case -501:
+                        case JVExceptions.Exception.JVOpen.CDROMInvalidOnSetupException.returnCode:
                             throw new JVExceptions.Exception.JVOpen.CDROMInvalidOnSetupException();
-                        case -504:
+                        case JVExceptions.Exception.JVOpen.ServerMaintainingException.returnCode:
                             throw new JVExceptions.Exception.JVOpen.ServerMaintainingException();
                     }
                 	break;
                 case EnumerationMethodType.JVRTOpen:
                     switch (returnCode)
                     {
-                        // The JVRTOpen cases up to -201 take their values from the exception
-                        // consts. The rest are literals, so a const change only moves the first
-                        // group.
                         case JVExceptions.Exception.JVRTOpen.DataNotFoundException.returnCode:
                             throw new JVExceptions.Exception.JVRTOpen.DataNotFoundException();
                         case JVExceptions.Exception.JVRTOpen.SetupDialogCanceledException.returnCode:
@@ -210,31 +205,31 @@ namespace JVExceptions
                             throw new JVExceptions.Exception.JVRTOpen.DataSpecOrOptionInvalidException();
                         case JVExceptions.Exception.JVRTOpen.JVInitNotExecuteException.returnCode:
                             throw new JVExceptions.Exception.JVRTOpen.JVInitNotExecuteException();
-                        case -202:
+                        case JVExceptions.Exception.JVRTOpen.JVCloseNotExecuteException.returnCode:
                             throw new JVExceptions.Exception.JVRTOpen.JVCloseNotExecuteException();
-                        case -211:
+                        case JVExceptions.Exception.JVRTOpen.RegistryInvalidException.returnCode:
                             throw new JVExceptions.Exception.JVRTOpen.RegistryInvalidException();
-                        case -301:
+                        case JVExceptions.Exception.JVRTOpen.CertificationErrorException.returnCode:
                             throw new JVExceptions.Exception.JVRTOpen.CertificationErrorException();
-                        case -302:
+                        case JVExceptions.Exception.JVRTOpen.ServiceKeyExpiredException.returnCode:
                             throw new JVExceptions.Exception.JVRTOpen.ServiceKeyExpiredException();
-                        case -303:
+                        case JVExceptions.Exception.JVRTOpen.ServiceKeyNotSetException.returnCode:
                             throw new JVExceptions.Exception.JVRTOpen.ServiceKeyNotSetException();
-                        case -401:
+                        case JVExceptions.Exception.JVRTOpen.JVLinkInternalErrorException.returnCode:
                             throw new JVExceptions.Exception.JVRTOpen.JVLinkInternalErrorException();
-                        case -411:
+                        case JVExceptions.Exception.JVRTOpen.ServerNotFoundErrorException.returnCode:
                             throw new JVExceptions.Exception.JVRTOpen.ServerNotFoundErrorException();
-                        case -412:
+                        case JVExceptions.Exception.JVRTOpen.ServerForbiddenErrorException.returnCode:
                             throw new JVExceptions.Exception.JVRTOpen.ServerForbiddenErrorException();
-                        case -413:
+                        case JVExceptions.Exception.JVRTOpen.ServerOtherErrorException.returnCode:
                             throw new JVExceptions.Exception.JVRTOpen.ServerOtherErrorException();
-                        case -421:
+                        case JVExceptions.Exception.JVRTOpen.ServerNotRespondException.returnCode:
                             throw new JVExceptions.Exception.JVRTOpen.ServerNotRespondException();
-                        case -431:
+                        case JVExceptions.Exception.JVRTOpen.ServerApplicationInternalErrorException.returnCode:
                             throw new JVExceptions.Exception.JVRTOpen.ServerApplicationInternalErrorException();
-                        case -501:
+                        case JVExceptions.Exception.JVRTOpen.CDROMInvalidOnSetupException.returnCode:
                             throw new JVExceptions.Exception.JVRTOpen.CDROMInvalidOnSetupException();
-                        case -504:
+                        case JVExceptions.Exception.JVRTOpen.ServerMaintainingException.returnCode:
                             throw new JVExceptions.Exception.JVRTOpen.ServerMaintainingException();
                     }
                 	break;
@@ -257,38 +252,38 @@ namespace JVExceptions
                         // JVRead and JVGets share one table. -3 means a file is still downloading,
                         // and callers may want to catch it and retry rather than treat it as
                         // fatal.
-                        case -201:
+                        case JVExceptions.Exception.JVRead.JVInitNotExecutedException.returnCode:
                             throw new JVExceptions.Exception.JVRead.JVInitNotExecutedException();
-                        case -203:
+                        case JVExceptions.Exception.JVRead.JVOpenNotExecutedException.returnCode:
                             throw new JVExceptions.Exception.JVRead.JVOpenNotExecutedException();
-                        case -3:
+                        case JVExceptions.Exception.JVRead.FileDownloadingException.returnCode:
                             throw new JVExceptions.Exception.JVRead.FileDownloadingException();
-                        case -402:
+                        case JVExceptions.Exception.JVRead.DownloadedFileSizeInvalidException.returnCode:
                             throw new JVExceptions.Exception.JVRead.DownloadedFileSizeInvalidException();
-                        case -403:
+                        case JVExceptions.Exception.JVRead.DownloadedFileDataInvalidException.returnCode:
                             throw new JVExceptions.Exception.JVRead.DownloadedFileDataInvalidException();
-                        case -502:
+                        case JVExceptions.Exception.JVRead.DownloadFailedException.returnCode:
                             throw new JVExceptions.Exception.JVRead.DownloadFailedException();
-                        case -503:
+                        case JVExceptions.Exception.JVRead.FileNotFoundException.returnCode:
                             throw new JVExceptions.Exception.JVRead.FileNotFoundException();
                     }
                     break;
 				case EnumerationMethodType.JVGets:
                     switch (returnCode)
                     {
-                        case -201:
+                        case JVExceptions.Exception.JVGets.JVInitNotExecutedException.returnCode:
                             throw new JVExceptions.Exception.JVGets.JVInitNotExecutedException();
-                        case -203:
+                        case JVExceptions.Exception.JVGets.JVOpenNotExecutedException.returnCode:
                             throw new JVExceptions.Exception.JVGets.JVOpenNotExecutedException();
-                        case -3:
+                        case JVExceptions.Exception.JVGets.FileDownloadingException.returnCode:
                             throw new JVExceptions.Exception.JVGets.FileDownloadingException();
-                        case -402:
+                        case JVExceptions.Exception.JVGets.DownloadedFileSizeInvalidException.returnCode:
                             throw new JVExceptions.Exception.JVGets.DownloadedFileSizeInvalidException();
-                        case -403:
+                        case JVExceptions.Exception.JVGets.DownloadedFileDataInvalidException.returnCode:
                             throw new JVExceptions.Exception.JVGets.DownloadedFileDataInvalidException();
-                        case -502:
+                        case JVExceptions.Exception.JVGets.DownloadFailedException.returnCode:
                             throw new JVExceptions.Exception.JVGets.DownloadFailedException();
-                        case -503:
+                        case JVExceptions.Exception.JVGets.FileNotFoundException.returnCode:
                             throw new JVExceptions.Exception.JVGets.FileNotFoundException();
                     }
 					break;
@@ -300,9 +295,9 @@ namespace JVExceptions
                     {
                         // For JVFileDelete, only "not initialised" (-201) and "file not found"
                         // (-503) throw.
-                        case -201:
+                        case JVExceptions.Exception.JVFileDelete.JVInitNotExecutedException.returnCode:
                             throw new JVExceptions.Exception.JVFileDelete.JVInitNotExecutedException();
-                        case -503:
+                        case JVExceptions.Exception.JVFileDelete.FileNotFoundException.returnCode:
                             throw new JVExceptions.Exception.JVFileDelete.FileNotFoundException();
                     }
 					break;

@@ -11,7 +11,7 @@ namespace JVExceptions.Exception.JVSetServiceKey
     {
         /// <summary>
         /// -101: a service key is already registered. The message says it can only be changed by
-        /// uninstalling and reinstalling the client component.
+        /// uninstalling and reinstalling JV-Link.
         /// </summary>
         public const int returnCode = -101;
 		public const string MESSAGE = "-101 : 既にサービスキーが登録されている" + "\r\n\r\n既にサービスキーが登録されています。サービスキーの変更を行うには、JV-Linkのアンインストールを行い、再度インストールを行う必要があります。";
