@@ -1092,7 +1092,7 @@ namespace Caldavio
             bool                createInstanceFlag = false;
 
             // メインフォームのインスタンスのエイリアス作成
-            MainForm            mainForm = this.mainForm as MainForm;
+            MainForm            mainForm = this.mainForm;
 
             #region メインフォームの馬券購入フォームのインスタンス参照の確認
             // メインフォームクラスの馬券購入フォームのインスタンス参照がnullの場合
@@ -1171,13 +1171,13 @@ namespace Caldavio
             double quinellaTotalOdds = 0;
 
             // 集計件数カウンタ
-            int scratchCounter = 0;
+            int totalOddsCounter = 0;
             // オッズの合計を算出
             #region 馬連の合計オッズを算出
             foreach (QuinellaOddsClass quinellaOddsClass in quinellaOdds)
             {
                 // 上位48件まで
-                if ((++scratchCounter) > 48)
+                if ((++totalOddsCounter) > 48)
                 {
                     // Only the first 48 quinella odds go into the total. This keeps the percentage
                     // column on the same 48 rows that the list view below is capped to.
@@ -1244,9 +1244,9 @@ namespace Caldavio
             double totalOdds = 0;
 
             // 軸率の最大値
-            double maxtinyValue = -9999;
+            double axisRateMax = -9999;
             // ベクトル指数の最小値
-            double mintinyValue = -9999;
+            double vectorialIndexMin = -9999;
 
             // カウンタ
             int counter = 0;
@@ -1370,21 +1370,21 @@ namespace Caldavio
             for (int ii = 0; ii < o1.RegisteredHorseCount; ii++)
             {
                 // 馬番
-                int view_bracketNumber = ii + 1;
+                int view_horseNumber = ii + 1;
 
                 // 軸率
                 double axisRate = 0;
 
                 // 馬番毎のオッズ合計
-                double totalOddsValue = Convert.ToDouble(horseOdds[view_bracketNumber - 1]);
+                double totalOddsValue = horseOdds[view_horseNumber - 1];
                 // 馬番毎の個数
-                double totalNumberValue = Convert.ToDouble(horseCounters[view_bracketNumber - 1]);
+                double totalNumberValue = horseCounters[view_horseNumber - 1];
 
                 // オッズがない場合
                 if (totalOddsValue == 0 || totalNumberValue == 0)
                 {
                     // 取り消しの馬番配列に加える
-                    scratchHorseNumbers.Add(view_bracketNumber);
+                    scratchHorseNumbers.Add(view_horseNumber);
                     // A horse whose combined quinella odds are zero, or that appeared in none of
                     // the top 48 rows, is treated as scratched. It gets no axis rate or vectorial
                     // index here and is given a placeholder value below.
@@ -1395,7 +1395,7 @@ namespace Caldavio
                 axisRate = totalOddsValue / totalNumberValue;
 
                 // 個数が１個の場合
-                if (horseCounters[view_bracketNumber - 1] == 1)
+                if (horseCounters[view_horseNumber - 1] == 1)
                 {
                     // ２倍する
                     axisRate *= 2;
@@ -1407,13 +1407,13 @@ namespace Caldavio
                 #region 軸率の最大値
                 // -9999 marks "no value yet". Once set, the value only grows, so it ends as the
                 // largest axis rate among the non-scratched horses.
-                if (maxtinyValue == -9999)
+                if (axisRateMax == -9999)
                 {
-                    maxtinyValue = axisRate;
+                    axisRateMax = axisRate;
                 }
-                else if (maxtinyValue < axisRate)
+                else if (axisRateMax < axisRate)
                 {
-                    maxtinyValue = axisRate;
+                    axisRateMax = axisRate;
                 }
                 #endregion
 
@@ -1421,7 +1421,7 @@ namespace Caldavio
                 // The axis rate is the average odds of the rows the horse appears in, doubled when
                 // it appears only once, then floored to one decimal. For example, rows with odds
                 // 5, 10 and 15 give 30/3 = 10.0, and a single row of 7.35 gives 14.7.
-                DictionaryEntry keyValue = new DictionaryEntry(view_bracketNumber, axisRate);
+                DictionaryEntry keyValue = new DictionaryEntry(view_horseNumber, axisRate);
                 horseAxisRateKeyValues.Add(keyValue);
                 #endregion
             }
@@ -1431,20 +1431,20 @@ namespace Caldavio
             // it. With a maximum of 12.3, two scratched horses get 14.3 and 16.3, so they sort
             // after everyone else in the ascending order. If every horse is scratched, the base is
             // the -9999 sentinel.
-            foreach (int scratchBracketNumber in scratchHorseNumbers)
+            foreach (int scratchHorseNumber in scratchHorseNumbers)
             {
                 // 最大値より大きい軸率を得る
-                double axisRate = GetAxisRateMaxUpperValue(ref maxtinyValue);
+                double axisRate = GetAxisRateMaxUpperValue(ref axisRateMax);
 
                 // 軸率に代入
-                horseOdds[scratchBracketNumber - 1] = axisRate;
+                horseOdds[scratchHorseNumber - 1] = axisRate;
                 // horseOdds and horseCounters are overwritten for scratched horses only after both
                 // loops that read them, so the axis rates computed above are unaffected. The
                 // vectorial loop skips these horses.
-                horseCounters[scratchBracketNumber - 1] = 1;
+                horseCounters[scratchHorseNumber - 1] = 1;
 
                 // キーと値の作成
-                DictionaryEntry keyValue = new DictionaryEntry(scratchBracketNumber, axisRate);
+                DictionaryEntry keyValue = new DictionaryEntry(scratchHorseNumber, axisRate);
                 horseAxisRateKeyValues.Add(keyValue);
             }
             #endregion
@@ -1459,13 +1459,13 @@ namespace Caldavio
             #region 馬番毎のベクトル指数と順位の作成
 
             // ベクトル指数のキーと値のリスト
-            ArrayList horseVectoriaIndexKeyValues = new ArrayList();
+            ArrayList horseVectorialIndexKeyValues = new ArrayList();
 
             // 馬番毎のベクトル指数を作成するループ
             for (int ii = 0; ii < o1.RegisteredHorseCount; ii++)
             {
                 // 馬番
-                int view_bracketNumber = ii + 1;
+                int view_horseNumber = ii + 1;
 
                 // ベクトル指数
                 double vectorialIndex = -1;
@@ -1477,7 +1477,7 @@ namespace Caldavio
                 bool scratchFlag = false;
                 foreach (int scratchHorseNumber in scratchHorseNumbers)
                 {
-                    if (scratchHorseNumber == view_bracketNumber)
+                    if (scratchHorseNumber == view_horseNumber)
                     {
                         scratchFlag = true;
                         break;
@@ -1487,28 +1487,28 @@ namespace Caldavio
                 if (!scratchFlag)
                 {
                     // ベクトル指数 = 合計オッズ / 馬番毎のオッズ合計
-                    vectorialIndex = Convert.ToDouble(totalOdds) / Convert.ToDouble(horseOdds[ii]);
+                    vectorialIndex = totalOdds / horseOdds[ii];
                     // 小数点１位未満を切り捨てる
                     vectorialIndex = Math.Floor(vectorialIndex * 10) / 10;
 
                     #region ベクトル指数の最小値
                     // -9999 marks "no value yet". After the first value, the minimum only falls.
-                    if (mintinyValue == -9999)
+                    if (vectorialIndexMin == -9999)
                     {
-                        mintinyValue = vectorialIndex;
+                        vectorialIndexMin = vectorialIndex;
                     }
-                    else if (mintinyValue > vectorialIndex)
+                    else if (vectorialIndexMin > vectorialIndex)
                     {
-                        mintinyValue = vectorialIndex;
+                        vectorialIndexMin = vectorialIndex;
                     }
                     #endregion
 
                     // キーと値を作る
-                    DictionaryEntry keyValue = new DictionaryEntry(view_bracketNumber, vectorialIndex);
+                    DictionaryEntry keyValue = new DictionaryEntry(view_horseNumber, vectorialIndex);
                     // totalOdds counts every row twice, once per horse, so an index of 2 means the
                     // horse's odds sum equals the sum over all rows. For example, a total of 200
                     // and a horse sum of 20 give 10.0. Smaller horse sums give larger indexes.
-                    horseVectoriaIndexKeyValues.Add(keyValue);
+                    horseVectorialIndexKeyValues.Add(keyValue);
                 }
                 #endregion
             }
@@ -1516,14 +1516,14 @@ namespace Caldavio
             #region 取り消しの馬番を最後尾に追加
             // Each scratched horse takes the current minimum minus 2, so in the descending sort it
             // lands after every real index. For example, a minimum of 4.5 gives 2.5, then 0.5.
-            foreach (int scratchBracketNumber in scratchHorseNumbers)
+            foreach (int scratchHorseNumber in scratchHorseNumbers)
             {
                 // 最小値より小さいベクトル指数を得る
-                double vectorialIndex = GetVectorialIndexMinLowerValue(ref mintinyValue);
+                double vectorialIndex = GetVectorialIndexMinLowerValue(ref vectorialIndexMin);
 
                 // キーと値を作る
-                DictionaryEntry keyValue = new DictionaryEntry(scratchBracketNumber, vectorialIndex);
-                horseVectoriaIndexKeyValues.Add(keyValue);
+                DictionaryEntry keyValue = new DictionaryEntry(scratchHorseNumber, vectorialIndex);
+                horseVectorialIndexKeyValues.Add(keyValue);
             }
             #endregion
 
@@ -1531,7 +1531,7 @@ namespace Caldavio
             DictionaryComparer popularityIndexRankingComparer = new DictionaryComparer(DictionaryComparer.EnumerationSortTarget.Value);
             popularityIndexRankingComparer.Order = DictionaryComparer.EnumerationSortOrder.Descending;
             // Descending sort means rank 1 is the largest vectorial index.
-            horseVectoriaIndexKeyValues.Sort(popularityIndexRankingComparer);
+            horseVectorialIndexKeyValues.Sort(popularityIndexRankingComparer);
             #endregion
 
             #region 馬連分析列の作成
@@ -1616,7 +1616,7 @@ namespace Caldavio
                 double vectorialIndex;
                 int vectorialIndexRanking;
                 // ベクトル指数を取得する
-                GetVectorialIndexAndRanking(horseVectoriaIndexKeyValues, counter_horseNumber, out vectorialIndex, out vectorialIndexRanking);
+                GetVectorialIndexAndRanking(horseVectorialIndexKeyValues, counter_horseNumber, out vectorialIndex, out vectorialIndexRanking);
                 result[9] = vectorialIndex.ToString("0.0");
                 result[10] = vectorialIndexRanking.ToString();
                 // 上位４位以内の場合
@@ -1647,23 +1647,23 @@ namespace Caldavio
                 }
 
                 // 奇数番の行の背景色
-                Color evenColor = Color.Lavender;
+                Color oddRowColor = Color.Lavender;
 
                 // Rows for odd horse numbers are shaded. Subitem 1 is left out so that the bracket
                 // colour stays visible.
                 int mod = counter_horseNumber % 2;
                 if (mod == 1)
                 {
-                    items.SubItems[0].BackColor = evenColor;
-                    items.SubItems[2].BackColor = evenColor;
-                    items.SubItems[3].BackColor = evenColor;
-                    items.SubItems[4].BackColor = evenColor;
-                    items.SubItems[5].BackColor = evenColor;
-                    items.SubItems[6].BackColor = evenColor;
-                    items.SubItems[7].BackColor = evenColor;
-                    items.SubItems[8].BackColor = evenColor;
-                    items.SubItems[9].BackColor = evenColor;
-                    items.SubItems[10].BackColor = evenColor;
+                    items.SubItems[0].BackColor = oddRowColor;
+                    items.SubItems[2].BackColor = oddRowColor;
+                    items.SubItems[3].BackColor = oddRowColor;
+                    items.SubItems[4].BackColor = oddRowColor;
+                    items.SubItems[5].BackColor = oddRowColor;
+                    items.SubItems[6].BackColor = oddRowColor;
+                    items.SubItems[7].BackColor = oddRowColor;
+                    items.SubItems[8].BackColor = oddRowColor;
+                    items.SubItems[9].BackColor = oddRowColor;
+                    items.SubItems[10].BackColor = oddRowColor;
                 }
                 // リストビューに追加
                 listView4.Items.Add(items);
@@ -1821,13 +1821,13 @@ namespace Caldavio
             double bracketQuinellaTotalOdds = 0;
 
             // 集計件数カウンタ
-            int scratchCounter = 0;
+            int totalOddsCounter = 0;
             // オッズの合計を算出
             #region 枠連の合計オッズを算出
             foreach (BracketQuinellaOddsClass bracketQuinellaOddsClass in bracketQuinellaOdds)
             {
                 // 上位24件まで
-                if ((++scratchCounter) > 24)
+                if ((++totalOddsCounter) > 24)
                 {
                     // Only the first 24 bracket quinella odds are summed, which matches the 24-row
                     // cap below.
@@ -1879,9 +1879,9 @@ namespace Caldavio
             double totalOdds = 0;
 
             // 軸率の最大値
-            double maxtinyValue = -9999;
+            double axisRateMax = -9999;
             // ベクトル指数の最小値
-            double mintinyValue = -9999;
+            double vectorialIndexMin = -9999;
 
             // カウンタ
             int counter = 0;
@@ -1993,7 +1993,7 @@ namespace Caldavio
             horseOddsKeyValues.Sort(winOddsComparer);
 
             // 取り消しの枠番のArrayList
-            ArrayList scratchBracketRanking = new ArrayList();
+            ArrayList scratchBracketNumbers = new ArrayList();
 
             // 軸率のキーと値のリスト
             ArrayList bracketAxisRateKeyValues = new ArrayList();
@@ -2008,15 +2008,15 @@ namespace Caldavio
                 double axisRate = 0;
 
                 // 枠番毎のオッズ合計
-                double totalOddsValue = Convert.ToDouble(bracketOdds[view_bracketNumber - 1]);
+                double totalOddsValue = bracketOdds[view_bracketNumber - 1];
                 // 枠番毎の個数
-                double totalNumberValue = Convert.ToDouble(bracketCounters[view_bracketNumber - 1]);
+                double totalNumberValue = bracketCounters[view_bracketNumber - 1];
 
                 // オッズがない場合
                 if (totalOddsValue == 0 || totalNumberValue == 0)
                 {
                     // 取り消しの枠番配列に加える
-                    scratchBracketRanking.Add(view_bracketNumber);
+                    scratchBracketNumbers.Add(view_bracketNumber);
                     // A bracket with zero odds or no rows among the top 24 is treated as scratched
                     // and receives a placeholder value after the real ones.
                     continue;
@@ -2037,13 +2037,13 @@ namespace Caldavio
 
                 #region 軸率の最大値
                 // -9999 marks "no value yet" for the bracket maximum.
-                if (maxtinyValue == -9999)
+                if (axisRateMax == -9999)
                 {
-                    maxtinyValue = axisRate;
+                    axisRateMax = axisRate;
                 }
-                else if (maxtinyValue < axisRate)
+                else if (axisRateMax < axisRate)
                 {
-                    maxtinyValue = axisRate;
+                    axisRateMax = axisRate;
                 }
                 #endregion
 
@@ -2058,10 +2058,10 @@ namespace Caldavio
             #region 取り消しの枠番を最後尾に追加
             // Scratched brackets get the maximum plus 2, stepping upward, so they sort last in
             // ascending order.
-            foreach (int scratchBracketNumber in scratchBracketRanking)
+            foreach (int scratchBracketNumber in scratchBracketNumbers)
             {
                 // 最大値より大きい軸率を得る
-                double axisRate = GetAxisRateMaxUpperValue(ref maxtinyValue);
+                double axisRate = GetAxisRateMaxUpperValue(ref axisRateMax);
 
                 // 軸率に代入
                 bracketOdds[scratchBracketNumber - 1] = axisRate;
@@ -2085,7 +2085,7 @@ namespace Caldavio
             #region 枠番毎のベクトル指数と順位の作成
 
             // ベクトル指数のキーと値のリスト
-            ArrayList bracketVectoriaIndexKeyValues = new ArrayList();
+            ArrayList bracketVectorialIndexKeyValues = new ArrayList();
 
             // 枠番毎のベクトル指数を作成するループ
             for (int ii = 0; ii < 8; ii++)
@@ -2100,7 +2100,7 @@ namespace Caldavio
                 // This marks whether the bracket is in the scratched list, so that it is skipped
                 // here and appended after the real values.
                 bool scratchFlag = false;
-                foreach (int scratchBracketNumber in scratchBracketRanking)
+                foreach (int scratchBracketNumber in scratchBracketNumbers)
                 {
                     if (scratchBracketNumber == view_bracketNumber)
                     {
@@ -2112,40 +2112,40 @@ namespace Caldavio
                 if (!scratchFlag)
                 {
                     // ベクトル指数 = 合計オッズ / 枠番毎のオッズ合計
-                    vectorialIndex = Convert.ToDouble(totalOdds) / Convert.ToDouble(bracketOdds[ii]);
+                    vectorialIndex = totalOdds / bracketOdds[ii];
                     // 小数点１位未満を切り捨てる
                     vectorialIndex = Math.Floor(vectorialIndex * 10) / 10;
 
                     #region ベクトル指数の最小値
                     // -9999 marks "no value yet" for the bracket minimum.
-                    if (mintinyValue == -9999)
+                    if (vectorialIndexMin == -9999)
                     {
-                        mintinyValue = vectorialIndex;
+                        vectorialIndexMin = vectorialIndex;
                     }
-                    else if (mintinyValue > vectorialIndex)
+                    else if (vectorialIndexMin > vectorialIndex)
                     {
-                        mintinyValue = vectorialIndex;
+                        vectorialIndexMin = vectorialIndex;
                     }
                     #endregion
 
                     // キーと値を作る
                     DictionaryEntry keyValue = new DictionaryEntry(view_bracketNumber, vectorialIndex);
                     // For example, a totalOdds of 300 over a bracket sum of 25 gives 12.0.
-                    bracketVectoriaIndexKeyValues.Add(keyValue);
+                    bracketVectorialIndexKeyValues.Add(keyValue);
                 }
                 #endregion
             }
 
             #region 取り消しの枠番を最後尾に追加
-            foreach (int scratchBracketNumber in scratchBracketRanking)
+            foreach (int scratchBracketNumber in scratchBracketNumbers)
             {
                 // 最小値より小さいベクトル指数を得る
-                double vectorialIndex = GetVectorialIndexMinLowerValue(ref mintinyValue);
+                double vectorialIndex = GetVectorialIndexMinLowerValue(ref vectorialIndexMin);
 
                 // キーと値を作る
                 DictionaryEntry keyValue = new DictionaryEntry(scratchBracketNumber, vectorialIndex);
                 // Scratched brackets take the minimum minus 2 and sort last in descending order.
-                bracketVectoriaIndexKeyValues.Add(keyValue);
+                bracketVectorialIndexKeyValues.Add(keyValue);
             }
             #endregion
 
@@ -2153,7 +2153,7 @@ namespace Caldavio
             DictionaryComparer popularityIndexRankingComparer = new DictionaryComparer(DictionaryComparer.EnumerationSortTarget.Value);
             popularityIndexRankingComparer.Order = DictionaryComparer.EnumerationSortOrder.Descending;
             // Rank 1 is the largest bracket vectorial index.
-            bracketVectoriaIndexKeyValues.Sort(popularityIndexRankingComparer);
+            bracketVectorialIndexKeyValues.Sort(popularityIndexRankingComparer);
             #endregion
 
             #region 枠連分析列の作成
@@ -2252,7 +2252,7 @@ namespace Caldavio
                     double vectorialIndex;
                     int vectorialIndexRanking;
                     // ベクトル指数を取得する
-                    GetVectorialIndexAndRanking(bracketVectoriaIndexKeyValues, bracketNumber, out vectorialIndex, out vectorialIndexRanking);
+                    GetVectorialIndexAndRanking(bracketVectorialIndexKeyValues, bracketNumber, out vectorialIndex, out vectorialIndexRanking);
                     result[9] = vectorialIndex.ToString("0.0");
                     result[10] = vectorialIndexRanking.ToString();
                     // 上位４位以内の場合
@@ -2282,23 +2282,23 @@ namespace Caldavio
                 }
 
                 // 奇数枠の行の背景色
-                Color evenColor = Color.Lavender;
+                Color oddRowColor = Color.Lavender;
 
                 // Shading follows the bracket's parity, so all horses in one bracket share a
                 // background.
                 int mod = bracketNumber % 2;
                 if (mod == 1)
                 {
-                    items.SubItems[0].BackColor = evenColor;
-                    items.SubItems[2].BackColor = evenColor;
-                    items.SubItems[3].BackColor = evenColor;
-                    items.SubItems[4].BackColor = evenColor;
-                    items.SubItems[5].BackColor = evenColor;
-                    items.SubItems[6].BackColor = evenColor;
-                    items.SubItems[7].BackColor = evenColor;
-                    items.SubItems[8].BackColor = evenColor;
-                    items.SubItems[9].BackColor = evenColor;
-                    items.SubItems[10].BackColor = evenColor;
+                    items.SubItems[0].BackColor = oddRowColor;
+                    items.SubItems[2].BackColor = oddRowColor;
+                    items.SubItems[3].BackColor = oddRowColor;
+                    items.SubItems[4].BackColor = oddRowColor;
+                    items.SubItems[5].BackColor = oddRowColor;
+                    items.SubItems[6].BackColor = oddRowColor;
+                    items.SubItems[7].BackColor = oddRowColor;
+                    items.SubItems[8].BackColor = oddRowColor;
+                    items.SubItems[9].BackColor = oddRowColor;
+                    items.SubItems[10].BackColor = oddRowColor;
                 }
                 // リストビューに追加
                 listView2.Items.Add(items);
