@@ -643,18 +643,18 @@ namespace Caldavio.Bet
 
                     if (useZorome)
                     {
-                        string scriptZorome = "\r\n" +
-                                              "                            (function() {\r\n" +
-                                              "                                var buttons = document.querySelectorAll('button');\r\n" +
-                                              "                                for (var i = 0; i < buttons.length; i++) {\r\n" +
-                                              "                                    if (buttons[i].textContent.trim() === 'ゾロ目' && !buttons[i].disabled) {\r\n" +
-                                              "                                        buttons[i].click();\r\n" +
-                                              "                                        return true;\r\n" +
-                                              "                                    }\r\n" +
-                                              "                                }\r\n" +
-                                              "                                return false;\r\n" +
-                                              "                            })();\r\n" +
-                                              "                            ";
+                        string scriptZorome = @"
+                            (function() {
+                                var buttons = document.querySelectorAll('button');
+                                for (var i = 0; i < buttons.length; i++) {
+                                    if (buttons[i].textContent.trim() === 'ゾロ目' && !buttons[i].disabled) {
+                                        buttons[i].click();
+                                        return true;
+                                    }
+                                }
+                                return false;
+                            })();
+                            ";
                         bool existScriptZorome = await webView21.ExecuteScriptAsync(scriptZorome) == "true";
                         if (!existScriptZorome)
                         {
@@ -884,18 +884,18 @@ namespace Caldavio.Bet
 
                 this.Sleep(500);
                 ShowLogMessage("馬券を入力しています。\r\nしばらくお待ちください。", $"馬券({(betTicketIndex + 1)})のセット処理を実行します。");
-                string scriptSetTicket = "\r\n" +
-                                         "                    (function() {\r\n" +
-                                         "                        var buttons = document.querySelectorAll('button');\r\n" +
-                                         "                        for (var i = 0; i < buttons.length; i++) {\r\n" +
-                                         "                            if (buttons[i].textContent.trim() === 'セット' && !buttons[i].disabled) {\r\n" +
-                                         "                                buttons[i].click();\r\n" +
-                                         "                                return true;\r\n" +
-                                         "                            }\r\n" +
-                                         "                        }\r\n" +
-                                         "                        return false;\r\n" +
-                                         "                    })();\r\n" +
-                                         "                    ";
+                string scriptSetTicket = @"
+                    (function() {
+                        var buttons = document.querySelectorAll('button');
+                        for (var i = 0; i < buttons.length; i++) {
+                            if (buttons[i].textContent.trim() === 'セット' && !buttons[i].disabled) {
+                                buttons[i].click();
+                                return true;
+                            }
+                        }
+                        return false;
+                    })();
+                    ";
                 // The Set button is found by its text and must be enabled. If it is disabled, for
                 // instance because a scratched horse is among the numbers as the message below
                 // suggests, the whole run stops. Tickets set before that point are not removed by
@@ -925,16 +925,16 @@ namespace Caldavio.Bet
             ShowLogMessage("馬券を入力しています。\r\nしばらくお待ちください。", "馬券の入力終了処理を実行しています。");
             // Opens the bet list. InputTotalAmount then waits for loading to finish before typing
             // the total.
-            string clickScriptOnFinishedSetButton = "\r\n" +
-                                                  "                (function() {\r\n" +
-                                                  "                    var button = document.querySelector('button[ng-click=\"vm.onShowBetList()\"]');\r\n" +
-                                                  "                    if (button) {\r\n" +
-                                                  "                        button.click();\r\n" +
-                                                  "                        return true;\r\n" +
-                                                  "                    }\r\n" +
-                                                  "                    return false;\r\n" +
-                                                  "                })();\r\n" +
-                                                  "                ";
+            string clickScriptOnFinishedSetButton = @"
+                (function() {
+                    var button = document.querySelector('button[ng-click=""vm.onShowBetList()""]');
+                    if (button) {
+                        button.click();
+                        return true;
+                    }
+                    return false;
+                })();
+                ";
             bool existClickScriptOnFinishedSetButton = await webView21.ExecuteScriptAsync(clickScriptOnFinishedSetButton) == "true";
             if (!existClickScriptOnFinishedSetButton)
             {
@@ -995,16 +995,16 @@ namespace Caldavio.Bet
             {
                 ShowLogMessage("自動投票処理を実行しています。\r\nしばらくお待ちください。", "自動投票処理を実行しています。");
 
-                string clickScriptPurchaseButton = "    \r\n" +
-                                                   "            (function() {\r\n" +
-                                                   "                var button = document.querySelector('button[ng-click=\"vm.clickPurchase()\"]');\r\n" +
-                                                   "                if (button && !button.disabled) {\r\n" +
-                                                   "                    button.click();\r\n" +
-                                                   "                    return true;\r\n" +
-                                                   "                }\r\n" +
-                                                   "                return false;\r\n" +
-                                                   "            })();\r\n" +
-                                                   "            ";
+                string clickScriptPurchaseButton = @"
+            (function() {
+                var button = document.querySelector('button[ng-click=""vm.clickPurchase()""]');
+                if (button && !button.disabled) {
+                    button.click();
+                    return true;
+                }
+                return false;
+            })();
+            ";
                 bool existClickScriptPurchaseButton =
                     await webView21.ExecuteScriptAsync(clickScriptPurchaseButton) == "true";
                 if (!existClickScriptPurchaseButton)
@@ -1022,32 +1022,32 @@ namespace Caldavio.Bet
                 // missing the run stops.
                 await CheckWithRetry(async () =>
                 {
-                    string detectScriptRaceNumberButton = "    \r\n" +
-                                                          "                (function() {\r\n" +
-                                                          "                    var div = document.querySelector('div.ipat-error-window[aria-hidden=\"false\"]');\r\n" +
-                                                          "                    return div !== null;\r\n" +
-                                                          "                })();\r\n" +
-                                                          "            ";
-                    bool existDetectScriptRaceNumberButton =
-                        await webView21.ExecuteScriptAsync(detectScriptRaceNumberButton) == "true";
+                    string detectScriptErrorWindow = @"
+                (function() {
+                    var div = document.querySelector('div.ipat-error-window[aria-hidden=""false""]');
+                    return div !== null;
+                })();
+            ";
+                    bool existDetectScriptErrorWindow =
+                        await webView21.ExecuteScriptAsync(detectScriptErrorWindow) == "true";
 
-                    return existDetectScriptRaceNumberButton;
+                    return existDetectScriptErrorWindow;
                 }, 40, 500);
 
                 this.Sleep(1000);
                 ShowLogMessage("自動投票処理を実行しています。\r\nしばらくお待ちください。", "購入確認処理を実行中です。");
-                string clickScriptOnConfirmationDialogOkButton = "    \r\n" +
-                                                                 "                (function() {\r\n" +
-                                                                 "                    var buttons = document.querySelectorAll('button[ng-click=\"vm.dismiss()\"]');\r\n" +
-                                                                 "                    for (var i = 0; i < buttons.length; i++) {\r\n" +
-                                                                 "                        if (buttons[i].textContent.trim() === 'OK') {\r\n" +
-                                                                 "                            buttons[i].click();\r\n" +
-                                                                 "                            return true;\r\n" +
-                                                                 "                        }\r\n" +
-                                                                 "                    }\r\n" +
-                                                                 "                    return false;\r\n" +
-                                                                 "                })();\r\n" +
-                                                                 "            ";
+                string clickScriptOnConfirmationDialogOkButton = @"
+                (function() {
+                    var buttons = document.querySelectorAll('button[ng-click=""vm.dismiss()""]');
+                    for (var i = 0; i < buttons.length; i++) {
+                        if (buttons[i].textContent.trim() === 'OK') {
+                            buttons[i].click();
+                            return true;
+                        }
+                    }
+                    return false;
+                })();
+            ";
                 bool existClickScriptOnConfirmationDialogOkButton =
                     await webView21.ExecuteScriptAsync(clickScriptOnConfirmationDialogOkButton) == "true";
                 if (!existClickScriptOnConfirmationDialogOkButton)
@@ -1066,17 +1066,17 @@ namespace Caldavio.Bet
                 // After the dialog closes, the page is checked for the purchase-limit message.
                 // Only this text is treated as a rejection; any other outcome is shown as
                 // completed.
-                string checkOverBuyScript = "    \r\n" +
-                                            "                (function() {\r\n" +
-                                            "                    var divs = document.querySelectorAll('div[ng-bind-html=\"vm.cBody\"]');\r\n" +
-                                            "                    for (var i = 0; i < divs.length; i++) {\r\n" +
-                                            "                        if (divs[i].textContent.includes('購入限度額を超えました。')) {\r\n" +
-                                            "                            return true;\r\n" +
-                                            "                        }\r\n" +
-                                            "                    }\r\n" +
-                                            "                    return false;\r\n" +
-                                            "                })();\r\n" +
-                                            "            ";
+                string checkOverBuyScript = @"
+                (function() {
+                    var divs = document.querySelectorAll('div[ng-bind-html=""vm.cBody""]');
+                    for (var i = 0; i < divs.length; i++) {
+                        if (divs[i].textContent.includes('購入限度額を超えました。')) {
+                            return true;
+                        }
+                    }
+                    return false;
+                })();
+            ";
                 bool existCheckOverBuyScript = await webView21.ExecuteScriptAsync(checkOverBuyScript) == "true";
                 if (existCheckOverBuyScript)
                 {
@@ -1515,8 +1515,8 @@ namespace Caldavio.Bet
             bool isLoading = false;
 
             // CASINOの画面.ローディング判定
-            bool isLoadingCasino = (await webView21.CoreWebView2.ExecuteScriptAsync("document.querySelectorAll('div.list-loading.ng-hide').length;") != "0");
-            isLoading = !isLoadingCasino;
+            bool isListLoadingHidden = (await webView21.CoreWebView2.ExecuteScriptAsync("document.querySelectorAll('div.list-loading.ng-hide').length;") != "0");
+            isLoading = !isListLoadingHidden;
 
             if (!isLoading)
             {
