@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 
-using ExtractClass = JVLinkOperation.Extract.ExtractOperation;
+using JVLinkOperation.Extract;
 using Ldl.Path;
 
 using JVLinkOperation;
@@ -99,7 +99,7 @@ namespace Caldavio.O2
         {
             this.Record = record;
 
-            ExtractClass extractTool = new ExtractClass(System.Text.Encoding.GetEncoding("Shift-JIS").GetBytes(record));
+            ExtractOperation extractTool = new ExtractOperation(System.Text.Encoding.GetEncoding("Shift-JIS").GetBytes(record));
 
             RaceDate = new DateTime(
                 Convert.ToInt32(extractTool.Extract(12, 4)),

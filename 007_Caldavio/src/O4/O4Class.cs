@@ -4,7 +4,7 @@ using System.Collections;
 using System.Text;
 using System.IO;
 
-using ExtractClass = JVLinkOperation.Extract.ExtractOperation;
+using JVLinkOperation.Extract;
 using JVExceptions.Exception;
 using Ldl.Path;
 
@@ -214,8 +214,8 @@ namespace Caldavio.O4
             // the positions fixed even when the record contains double-byte text.
             recordBytes = System.Text.Encoding.GetEncoding("Shift-JIS").GetBytes(record);
 
-            ExtractClass extractTool;
-            extractTool = new ExtractClass(recordBytes);
+            ExtractOperation extractTool;
+            extractTool = new ExtractOperation(recordBytes);
 
             // Extract takes a 1-based start and a length.
             recordTypeId = new RecordTypeIdClass(extractTool.Extract(1, 2));

@@ -4,7 +4,7 @@ using System.Collections;
 using System.Text;
 using System.IO;
 
-using ExtractClass = JVLinkOperation.Extract.ExtractOperation;
+using JVLinkOperation.Extract;
 using JVExceptions.Exception;
 using Ldl.Path;
 
@@ -214,8 +214,8 @@ namespace Caldavio.O5
             // record would shift character positions, so the bytes are extracted instead.
             recordBytes = System.Text.Encoding.GetEncoding("Shift-JIS").GetBytes(record);
 
-            ExtractClass extractTool;
-            extractTool = new ExtractClass(recordBytes);
+            ExtractOperation extractTool;
+            extractTool = new ExtractOperation(recordBytes);
 
             // Extract takes a 1-based start and a length. For example, (1, 2) reads the first two
             // bytes.

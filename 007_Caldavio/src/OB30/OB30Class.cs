@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 
-using ExtractClass = JVLinkOperation.Extract.ExtractOperation;
+using JVLinkOperation.Extract;
 using Caldavio.O1;
 using Caldavio.O2;
 using Caldavio.O4;
@@ -345,7 +345,7 @@ namespace Caldavio.OB30
                                 // Characters 12 to 19 hold a date as yyyyMMdd. A record is kept
                                 // only if that date equals the race date, so a record from another
                                 // day leaves the empty object from the start of Download in place.
-                                string releaseDate = ExtractClass.Extract(stBuff, 12, 8);
+                                string releaseDate = ExtractOperation.Extract(stBuff, 12, 8);
                                 if (this.raceDate.ToString("yyyyMMdd") == releaseDate)
                                 {
                                     // If more than one O1 record passes the date check, the last
@@ -355,7 +355,7 @@ namespace Caldavio.OB30
                             }
                             else if (stBuff.StartsWith(Code.RecordTypeIdClass.EnumerationRecordTypeId.O2.ToString()) == true)
                             {
-                                string releaseDate = ExtractClass.Extract(stBuff, 12, 8);
+                                string releaseDate = ExtractOperation.Extract(stBuff, 12, 8);
                                 if (this.raceDate.ToString("yyyyMMdd") == releaseDate)
                                 {
                                     this.o2 = new O2Class(stBuff);
@@ -363,7 +363,7 @@ namespace Caldavio.OB30
                             }
                             else if (stBuff.StartsWith(Code.RecordTypeIdClass.EnumerationRecordTypeId.O4.ToString()) == true)
                             {
-                                string releaseDate = ExtractClass.Extract(stBuff, 12, 8);
+                                string releaseDate = ExtractOperation.Extract(stBuff, 12, 8);
                                 if (this.raceDate.ToString("yyyyMMdd") == releaseDate)
                                 {
                                     this.o4 = new O4Class(stBuff);
@@ -371,7 +371,7 @@ namespace Caldavio.OB30
                             }
                             else if (stBuff.StartsWith(Code.RecordTypeIdClass.EnumerationRecordTypeId.O5.ToString()) == true)
                             {
-                                string releaseDate = ExtractClass.Extract(stBuff, 12, 8);
+                                string releaseDate = ExtractOperation.Extract(stBuff, 12, 8);
                                 if (this.raceDate.ToString("yyyyMMdd") == releaseDate)
                                 {
                                     this.o5 = new O5Class(stBuff);

@@ -1,6 +1,6 @@
 using System;
 using System.Text;
-using ExtractClass = JVLinkOperation.Extract.ExtractOperation;
+using JVLinkOperation.Extract;
 using Caldavio.Code;
 using JVLinkOperation;
 
@@ -96,7 +96,7 @@ namespace Caldavio.RA
             // full-width character takes two bytes, so the 60-byte title fields hold up to 30 such
             // characters. Positions are 1-based, with the record type at 1 to 2.
             byte[] recordByte = System.Text.Encoding.GetEncoding("Shift-JIS").GetBytes(record);
-            ExtractClass e = new ExtractClass(recordByte);
+            ExtractOperation e = new ExtractOperation(recordByte);
 
             //レースコードの取得（キーとなる項目）
             this.recordTypeId = new RecordTypeIdClass(e.Extract(1, 2));

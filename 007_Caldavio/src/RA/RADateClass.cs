@@ -170,8 +170,7 @@ namespace Caldavio.RA
             // The date comes from the file name, not the caller's raceDate, so Load(path) can
             // change RaceDate. Existing venues are not cleared first, so records are added on top
             // of them.
-            DateTime raceDate=GetDateFromFileName(fileName);
-            this.raceDate = raceDate;
+            this.raceDate = GetDateFromFileName(fileName);
 
             // Encoding.Default is the system ANSI code page; Save writes with the same encoding so
             // the two stay in step.

@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using System.Threading;
-using ExtractClass = JVLinkOperation.Extract.ExtractOperation;
+using JVLinkOperation.Extract;
 using Caldavio.Code;
 using JVExceptions.Exception;
 namespace Caldavio.RACE
@@ -109,8 +109,7 @@ namespace Caldavio.RACE
             // "yyyyMMddHHmmss". The window returns other days' records, and Download filters them
             // out by date.
             this.raceDate = raceDate;
-            System.DateTime fromTime = raceDate.AddDays(-7);
-            this.fromTime = fromTime;
+            this.fromTime = raceDate.AddDays(-7);
 
             // The RA and SE tables are created only here. After the parameterless constructor they
             // stay null until the RADate and SEDate setters are used, so Load, Save and Download
@@ -293,8 +292,8 @@ namespace Caldavio.RACE
                                 // Characters 12 to 19 hold the race date as yyyyMMdd, the same
                                 // positions RAClass parses as year, month and day. Records for any
                                 // other day in the seven-day window are dropped.
-                                string bunruiKubun = ExtractClass.Extract(buff, 12, 8);
-                                if (!this.raceDate.ToString("yyyyMMdd").Equals(bunruiKubun))
+                                string recordRaceDate = ExtractOperation.Extract(buff, 12, 8);
+                                if (!this.raceDate.ToString("yyyyMMdd").Equals(recordRaceDate))
                                 {
                                     continue;
                                 }
@@ -304,8 +303,8 @@ namespace Caldavio.RACE
                             {
                                 // SE records carry the race date at the same position and are
                                 // filtered the same way.
-                                string bunruiKubun = ExtractClass.Extract(buff, 12, 8);
-                                if (!this.raceDate.ToString("yyyyMMdd").Equals(bunruiKubun))
+                                string recordRaceDate = ExtractOperation.Extract(buff, 12, 8);
+                                if (!this.raceDate.ToString("yyyyMMdd").Equals(recordRaceDate))
                                 {
                                     continue;
                                 }

@@ -44,8 +44,7 @@ namespace Caldavio.RCOV
             this.raceDate = raceDate;
             // Records are requested from a week before the race, for example race 2024-03-10 gives
             // fromTime 2024-03-03 00:00:00 when the date has no time part.
-            DateTime fromTime=raceDate.AddDays(-7);
-            this.fromTime = fromTime;
+            this.fromTime = raceDate.AddDays(-7);
 
             // The parameterless constructor leaves raceDate as DateTime.MinValue and uses
             // date-less collections.

@@ -1,5 +1,5 @@
 using System;
-using ExtractClass = JVLinkOperation.Extract.ExtractOperation;
+using JVLinkOperation.Extract;
 using Caldavio.Code.Odds;
 using Caldavio.Code.NumberCombination;
 
@@ -94,7 +94,7 @@ namespace Caldavio.Code.Odds
 			byte[] byteArray = System.Text.Encoding.GetEncoding("Shift-JIS").GetBytes(data);
 
 			// 切り出し用のｸﾗｽを作成
-			ExtractClass extractClass = new ExtractClass(byteArray);
+			ExtractOperation extractClass = new ExtractOperation(byteArray);
 
 
 			// 組み合わせ

@@ -1,6 +1,6 @@
 using System;
 using Caldavio.Code.Odds;
-using ExtractClass = JVLinkOperation.Extract.ExtractOperation;
+using JVLinkOperation.Extract;
 
 namespace Caldavio.Code.Odds
 {
@@ -96,7 +96,7 @@ namespace Caldavio.Code.Odds
 			byte[] byteArray = System.Text.Encoding.GetEncoding("Shift-JIS").GetBytes(data);
 
 			// 切り出し用のｸﾗｽを作成
-			ExtractClass extractClass = new ExtractClass(byteArray);
+			ExtractOperation extractClass = new ExtractOperation(byteArray);
 
 			// 馬番
 			try {

@@ -1,5 +1,5 @@
 using System;
-using ExtractClass = JVLinkOperation.Extract.ExtractOperation;
+using JVLinkOperation.Extract;
 using Caldavio.Code.NumberCombination;
 
 namespace Caldavio.Code.Refunds
@@ -85,7 +85,7 @@ namespace Caldavio.Code.Refunds
 			byte[] byteArray = System.Text.Encoding.GetEncoding("Shift-JIS").GetBytes(data);
 
 			// 切り出し用のｸﾗｽを作成
-			ExtractClass extractClass = new ExtractClass(byteArray);
+			ExtractOperation extractClass = new ExtractOperation(byteArray);
 
 			// ﾜｲﾄﾞの組み合わせ
 			try {
