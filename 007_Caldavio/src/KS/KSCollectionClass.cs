@@ -239,7 +239,7 @@ namespace Caldavio.KS
 			public class FileNotFoundException : Exceptions.KSCollectionExceptions
 			{
 				public const string MESSAGE = "指定されたファイルが見つかりません。";
-				public FileNotFoundException() : base("指定されたファイルが見つかりません。"){}
+				public FileNotFoundException() : base(MESSAGE){}
 				public FileNotFoundException(string message) : base(message){}
 			}
 			/// <summary>
@@ -248,7 +248,7 @@ namespace Caldavio.KS
 			public class FileNameInvalidException : Exceptions.KSCollectionExceptions
 			{
 				public const string MESSAGE = "指定されたファイル名が不正です。";
-				public FileNameInvalidException() : base("指定されたファイル名が不正です。"){}
+				public FileNameInvalidException() : base(MESSAGE){}
 				public FileNameInvalidException(string message) : base(message){}
 			}
 			/// <summary>
@@ -257,7 +257,7 @@ namespace Caldavio.KS
 			public class DataNotFoundException : Exceptions.KSCollectionExceptions
 			{
 				public const string MESSAGE = "指定された騎手コードのデータはありません。";
-				public DataNotFoundException() : base("指定された騎手コードのデータはありません。"){}
+				public DataNotFoundException() : base(MESSAGE){}
 				public DataNotFoundException(string message) : base(message){}
 			}
 			/// <summary>
@@ -266,7 +266,7 @@ namespace Caldavio.KS
 			public class DataNullException : Exceptions.KSCollectionExceptions
 			{
 				public const string MESSAGE = "データがありません。";
-				public DataNullException() : base("データがありません。"){}
+				public DataNullException() : base(MESSAGE){}
 				public DataNullException(string message) : base(message){}
 			}
 		}

@@ -164,13 +164,11 @@ namespace Caldavio.OB12
                 try
                 {
                     /*** ファイル取得開始処理 ***/
-                    int raceLocationId = (int)this.raceLocation.RaceLocationEnumeration;
                     // The request key is only the date as yyyyMMdd, so the location, time, day and
-                    // race number fields play no part. The raceLocationId computed above is not
-                    // used here.
-                    string stRaceMonthDayLocationTimeDayNumber = string.Format("{0}{1}{2}", 
+                    // race number fields play no part.
+                    string stRaceYearMonthDay = string.Format("{0}{1}{2}", 
                         this.raceDate.Year.ToString(), this.raceDate.Month.ToString("00"), this.raceDate.Day.ToString("00"));
-                    iResult = jvLink.JVRTOpen(DATA_CLASSIFICATION_ID, stRaceMonthDayLocationTimeDayNumber);
+                    iResult = jvLink.JVRTOpen(DATA_CLASSIFICATION_ID, stRaceYearMonthDay);
                     JVExceptions.JVExceptionClass.VerifyReturnCode(JVExceptions.JVExceptionClass.EnumerationMethodType.JVRTOpen, iResult);
 
                     do
@@ -217,8 +215,8 @@ namespace Caldavio.OB12
                                 // kept only if it matches the race date. All matching HR records
                                 // are added, while each matching RA or SE record replaces the one
                                 // before it.
-                                string releaseDate = JVLinkOperation.Extract.ExtractOperation.Extract(stBuff, 12, 8);
-                                if (this.raceDate.ToString("yyyyMMdd") == releaseDate)
+                                string recordRaceDate = JVLinkOperation.Extract.ExtractOperation.Extract(stBuff, 12, 8);
+                                if (this.raceDate.ToString("yyyyMMdd") == recordRaceDate)
                                 {
                                     HRClass hr = new HRClass(stBuff);
                                     this.hrs.Add(hr);
@@ -226,16 +224,16 @@ namespace Caldavio.OB12
                             }
                             else if (stBuff.StartsWith(Code.RecordTypeIdClass.EnumerationRecordTypeId.RA.ToString()) == true)
                             {
-                                string releaseDate = JVLinkOperation.Extract.ExtractOperation.Extract(stBuff, 12, 8);
-                                if (this.raceDate.ToString("yyyyMMdd") == releaseDate)
+                                string recordRaceDate = JVLinkOperation.Extract.ExtractOperation.Extract(stBuff, 12, 8);
+                                if (this.raceDate.ToString("yyyyMMdd") == recordRaceDate)
                                 {
                                     this.ra = new RA.RAClass(stBuff);
                                 }
                             }
                             else if (stBuff.StartsWith(Code.RecordTypeIdClass.EnumerationRecordTypeId.SE.ToString()) == true)
                             {
-                                string releaseDate = JVLinkOperation.Extract.ExtractOperation.Extract(stBuff, 12, 8);
-                                if (this.raceDate.ToString("yyyyMMdd") == releaseDate)
+                                string recordRaceDate = JVLinkOperation.Extract.ExtractOperation.Extract(stBuff, 12, 8);
+                                if (this.raceDate.ToString("yyyyMMdd") == recordRaceDate)
                                 {
                                     this.se = new SE.SEClass(stBuff);
                                 }

@@ -345,8 +345,8 @@ namespace Caldavio.OB30
                                 // Characters 12 to 19 hold a date as yyyyMMdd. A record is kept
                                 // only if that date equals the race date, so a record from another
                                 // day leaves the empty object from the start of Download in place.
-                                string releaseDate = ExtractOperation.Extract(stBuff, 12, 8);
-                                if (this.raceDate.ToString("yyyyMMdd") == releaseDate)
+                                string recordRaceDate = ExtractOperation.Extract(stBuff, 12, 8);
+                                if (this.raceDate.ToString("yyyyMMdd") == recordRaceDate)
                                 {
                                     // If more than one O1 record passes the date check, the last
                                     // one read replaces the earlier ones.
@@ -355,24 +355,24 @@ namespace Caldavio.OB30
                             }
                             else if (stBuff.StartsWith(Code.RecordTypeIdClass.EnumerationRecordTypeId.O2.ToString()) == true)
                             {
-                                string releaseDate = ExtractOperation.Extract(stBuff, 12, 8);
-                                if (this.raceDate.ToString("yyyyMMdd") == releaseDate)
+                                string recordRaceDate = ExtractOperation.Extract(stBuff, 12, 8);
+                                if (this.raceDate.ToString("yyyyMMdd") == recordRaceDate)
                                 {
                                     this.o2 = new O2Class(stBuff);
                                 }
                             }
                             else if (stBuff.StartsWith(Code.RecordTypeIdClass.EnumerationRecordTypeId.O4.ToString()) == true)
                             {
-                                string releaseDate = ExtractOperation.Extract(stBuff, 12, 8);
-                                if (this.raceDate.ToString("yyyyMMdd") == releaseDate)
+                                string recordRaceDate = ExtractOperation.Extract(stBuff, 12, 8);
+                                if (this.raceDate.ToString("yyyyMMdd") == recordRaceDate)
                                 {
                                     this.o4 = new O4Class(stBuff);
                                 }
                             }
                             else if (stBuff.StartsWith(Code.RecordTypeIdClass.EnumerationRecordTypeId.O5.ToString()) == true)
                             {
-                                string releaseDate = ExtractOperation.Extract(stBuff, 12, 8);
-                                if (this.raceDate.ToString("yyyyMMdd") == releaseDate)
+                                string recordRaceDate = ExtractOperation.Extract(stBuff, 12, 8);
+                                if (this.raceDate.ToString("yyyyMMdd") == recordRaceDate)
                                 {
                                     this.o5 = new O5Class(stBuff);
                                 }

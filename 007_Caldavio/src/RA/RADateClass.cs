@@ -274,7 +274,7 @@ namespace Caldavio.RA
             {
                 public const string MESSAGE = "レース構造が不正です。レース会場数が規定値を超えました。";
 
-                public StructureInvalidException():base("レース構造が不正です。レース会場数が規定値を超えました。")
+                public StructureInvalidException():base(MESSAGE)
                 {
                 }
                 public StructureInvalidException(string message):base(message)
@@ -285,7 +285,7 @@ namespace Caldavio.RA
             {
                 public const string MESSAGE = "指定されたファイルが見つかりません。";
 
-                public FileNotFoundException() : base("指定されたファイルが見つかりません。")
+                public FileNotFoundException() : base(MESSAGE)
                 {
                 }
                 public FileNotFoundException(string message) : base(message)
@@ -296,7 +296,7 @@ namespace Caldavio.RA
             {
                 public const string MESSAGE = "指定されたファイル名が不正です。";
 
-                public FileNameInvalidException() : base("指定されたファイル名が不正です。")
+                public FileNameInvalidException() : base(MESSAGE)
                 {
                 }
                 public FileNameInvalidException(string message) : base(message)
@@ -306,7 +306,7 @@ namespace Caldavio.RA
             public class DataNullException:RADateCollectionExceptions
             {
                 public const string MESSAGE = "データがありません。";
-                public DataNullException():base("データがありません。")
+                public DataNullException():base(MESSAGE)
                 {
                 }
                 public DataNullException(string message):base(message)
@@ -316,7 +316,7 @@ namespace Caldavio.RA
             public class RALocationClassNotFoundException:RADateCollectionExceptions
             {
                 public const string MESSAGE = "指定されたRALocationは見つかりません。";
-                public RALocationClassNotFoundException():base("指定されたRALocationは見つかりません。")
+                public RALocationClassNotFoundException():base(MESSAGE)
                 {
                 }
                 public RALocationClassNotFoundException(string message):base(message)

@@ -344,7 +344,7 @@ namespace Caldavio.RCOV
             public class OutOfDownloadTimeSpanException:RCOVExceptions
             {
                 public const string MESSAGE = "指定されたレースは提供期間外です。";
-                public OutOfDownloadTimeSpanException():base("指定されたレースは提供期間外です。")
+                public OutOfDownloadTimeSpanException():base(MESSAGE)
                 {
                 }
                 public OutOfDownloadTimeSpanException(string message):base(message)
