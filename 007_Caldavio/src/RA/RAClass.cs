@@ -112,8 +112,8 @@ namespace Caldavio.RA
             // requested day.
             int raceYear = Convert.ToInt32(e.Extract(12, 4));
             int raceMonth = Convert.ToInt32(e.Extract(16, 2));
-            int raceDay = Convert.ToInt32(e.Extract(18, 2));
-            this.raceDate = new DateTime(raceYear, raceMonth, raceDay);
+            int raceDayOfMonth = Convert.ToInt32(e.Extract(18, 2));
+            this.raceDate = new DateTime(raceYear, raceMonth, raceDayOfMonth);
             int raceLocationCode = Convert.ToInt32(e.Extract(20, 2));
             this.raceLocationCode = new RaceLocationContainer(raceLocationCode);
             this.raceTime = Convert.ToInt32(e.Extract(22, 2));
@@ -249,14 +249,14 @@ namespace Caldavio.RA
             int postMinute = Convert.ToInt32(e.Extract(876, 2));
             // The post time takes the race date plus HHmm from the record. "1540" gives 15:40:00
             // on the race day. An hour above 23 or a minute above 59 throws.
-            this.postTime = new DateTime(raceYear, raceMonth, raceDay, postHour, postMinute, 0);
+            this.postTime = new DateTime(raceYear, raceMonth, raceDayOfMonth, postHour, postMinute, 0);
 
             //発走時刻変更前
             int postHourBeforeChanged = Convert.ToInt32(e.Extract(878, 2));
             int postMinuteBeforeChanged = Convert.ToInt32(e.Extract(880, 2));
             // A before-change time of "0000" becomes midnight of the race day rather than an empty
             // value.
-            this.postTimeBeforeChange = new DateTime(raceYear, raceMonth, raceDay, postHourBeforeChanged, postMinuteBeforeChanged, 0);
+            this.postTimeBeforeChange = new DateTime(raceYear, raceMonth, raceDayOfMonth, postHourBeforeChanged, postMinuteBeforeChanged, 0);
 
             //登録頭数を取得
             this.registeredHorseCount = Convert.ToInt32(e.Extract(882, 2));
@@ -297,19 +297,19 @@ namespace Caldavio.RA
             post4Halon = Convert.ToDouble(e.Extract(979, 3)) * 0.1;
 
             //コーナー通過順位４コーナー分を取得
-            int order;
-            int trafficFailerHorseCount;
-            string message;
+            int corner;
+            int roundCount;
+            string ranking;
             CornerRankingClass cornerRanking;
             // Four corner blocks of 72 bytes each, starting at 982, 1054, 1126 and 1198. Each
-            // block holds a 1-byte corner, a 1-byte count and 70 bytes of text. The last block
-            // ends at 1269, just before the update flag.
+            // block holds a 1-byte corner, a 1-byte lap count and 70 bytes of rankings. The last
+            // block ends at 1269, just before the update flag.
             for (int i = 0; i < cornerRankings.Length; i++)
             {
-                order = Convert.ToInt32(e.Extract(982 + (72 * i), 1));
-                trafficFailerHorseCount = Convert.ToInt32(e.Extract(983 + (72 * i), 1));
-                message = e.Extract(984 + (72 * i), 70);
-                cornerRanking = new CornerRankingClass(order, trafficFailerHorseCount, message);
+                corner = Convert.ToInt32(e.Extract(982 + (72 * i), 1));
+                roundCount = Convert.ToInt32(e.Extract(983 + (72 * i), 1));
+                ranking = e.Extract(984 + (72 * i), 70);
+                cornerRanking = new CornerRankingClass(corner, roundCount, ranking);
                 this.cornerRankings[i] = cornerRanking;
             }
 
