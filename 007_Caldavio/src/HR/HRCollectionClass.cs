@@ -56,16 +56,16 @@ namespace Caldavio.HR
 
 		public void Save()
 		{
-			StringBuilder peek = new StringBuilder();
+			StringBuilder data = new StringBuilder();
 			foreach (HRClass hr in this)
 			{
-				peek.AppendLine(hr.Record.Replace("\r\n", "").Replace("\r", "").Replace("\n", ""));
+				data.AppendLine(hr.Record.Replace("\r\n", "").Replace("\r", "").Replace("\n", ""));
 			}
-			if(peek.Length == 0)
+			if(data.Length == 0)
 			{
 				throw new Exceptions.DataNullException("HR.Save処理中にデータがないため保存処理を実行できません。");
 			}
-			File.WriteAllText(GetFilePath(raceDate), peek.ToString(), Encoding.Default);
+			File.WriteAllText(GetFilePath(raceDate), data.ToString(), Encoding.Default);
 		}
 
 		/// <summary>

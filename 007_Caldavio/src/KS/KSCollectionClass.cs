@@ -142,11 +142,9 @@ namespace Caldavio.KS
 			}
 
 			string filename		= Path.GetFileName(filePath);
-			DateTime hd	= GetDateFromFileName(filename);
-
 			// The date comes from the file name, so a later Save() writes to the standard path for
 			// that date, not to filePath.
-			this.raceDate = hd;
+			this.raceDate = GetDateFromFileName(filename);
 
 			// Save writes with the same Encoding.Default, so files round-trip on machines with the
 			// same code page.
@@ -175,7 +173,7 @@ namespace Caldavio.KS
 
 		public void Save(string filePath)
 		{
-			string peek = "";
+			string data = "";
 			using(System.IO.StringWriter sw = new System.IO.StringWriter())
 			{
 				foreach (Caldavio.KS.KSClass ks in this)
@@ -192,12 +190,12 @@ namespace Caldavio.KS
 						sw.WriteLine(str);
 					}
 				}
-				peek = sw.ToString();
+				data = sw.ToString();
 			}
 
 			// The text is built in memory first, so an empty collection throws here before the
 			// file is opened and an existing file is left untouched.
-			if(peek.Length == 0)
+			if(data.Length == 0)
 			{
 				string msg = "KS.Save処理中にデータがないため保存処理を実行できません。";
 				throw new Exceptions.DataNullException(msg);
@@ -206,7 +204,7 @@ namespace Caldavio.KS
 			// false overwrites the file rather than appending.
 			using (StreamWriter sw = new StreamWriter(filePath,false,System.Text.Encoding.Default))
 			{
-				sw.Write(peek);								// 改行コードを修正したものを書き込む
+				sw.Write(data);								// 改行コードを修正したものを書き込む
 			}
 		}
 

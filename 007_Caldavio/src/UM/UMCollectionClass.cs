@@ -65,16 +65,16 @@ namespace Caldavio.UM
 
 		public void Save()
 		{
-			StringBuilder peek = new StringBuilder();
+			StringBuilder data = new StringBuilder();
 			foreach (UMClass um in this)
 			{
-				peek.AppendLine(um.Record.Replace("\r\n", "").Replace("\r", "").Replace("\n", ""));
+				data.AppendLine(um.Record.Replace("\r\n", "").Replace("\r", "").Replace("\n", ""));
 			}
-			if(peek.Length == 0)
+			if(data.Length == 0)
 			{
 				throw new Exceptions.DataNullException("UM.Save処理中にデータがないため保存処理を実行できません。");
 			}
-			File.WriteAllText(GetFilePath(raceDate), peek.ToString(), Encoding.Default);
+			File.WriteAllText(GetFilePath(raceDate), data.ToString(), Encoding.Default);
 		}
 
 		/// <summary>
