@@ -420,10 +420,10 @@ namespace Caldavio.KS
 
 			string[] lvitems = new string[2];
 			lvitems[0] = "カナ";
-			string zokugoNm = ks.JockeyNameKana.Trim();
+			string jockeyNameKana = ks.JockeyNameKana.Trim();
 			// One pass only. Two spaces become one, but four spaces become two, not one.
-			zokugoNm = zokugoNm.Replace("  "," ");
-			lvitems[1] =  zokugoNm;
+			jockeyNameKana = jockeyNameKana.Replace("  "," ");
+			lvitems[1] =  jockeyNameKana;
 			listView1.Items.Add(new ListViewItem(lvitems));
 
 			lvitems[0] = "生年月日";
